@@ -1,0 +1,152 @@
+using System;
+using System.Collections;
+			
+namespace LorviFen
+{
+	/// <summary>
+	/// This class is an implementation of the 'IComparer' interface.
+	/// </summary>
+	public class ListViewComparer : IComparer 
+	{
+		private System.Windows.Forms.ListView listView;
+		private int sortColumn;
+
+		public ListViewComparer(System.Windows.Forms.ListView lv) 
+		{
+			listView = lv;
+		}
+
+		public System.Windows.Forms.ListView ListView 
+		{
+			get
+			{
+				return listView;
+			}
+		}
+
+		public int SortColumn 
+		{
+			get
+			{
+				return sortColumn;
+			}
+			set
+			{
+				sortColumn = value;
+			}
+		}
+
+		/// <summary>
+		/// Swapping the items for a descending sort reverses the result of CompareItems without
+		/// needing a second comparison path.
+		/// </summary>
+		public int Compare(object a, object b) 
+		{
+			System.Windows.Forms.ListViewItem itemx = (System.Windows.Forms.ListViewItem)a;
+			System.Windows.Forms.ListViewItem itemy = (System.Windows.Forms.ListViewItem)b;
+
+			if (ListView.Sorting == System.Windows.Forms.SortOrder.Descending) 
+			{
+				System.Windows.Forms.ListViewItem temp = itemx;
+				itemx = itemy;
+				itemy = temp;
+			}
+			return CompareItems(itemx,itemy);
+		}
+
+		public int CompareItems(
+			System.Windows.Forms.ListViewItem item1, 
+			System.Windows.Forms.ListViewItem item2) 
+		{
+			// SortColumn must be a valid subitem index for both items, or the indexer throws.
+			System.Windows.Forms.ListViewItem.ListViewSubItem subItem1 = item1.SubItems[SortColumn];
+			System.Windows.Forms.ListViewItem.ListViewSubItem subItem2 = item2.SubItems[SortColumn];
+			string strText1 = subItem1.Text;
+			string strText2 = subItem2.Text;
+
+			//now check to see if we are sorting on a number field which is not string sortable because of decimals
+			if (strText1.Contains("0") || strText1.Contains("1") || strText1.Contains("2") || strText1.Contains("3") || 
+				strText1.Contains("4") || strText1.Contains("5") || strText1.Contains("6") || strText1.Contains("7") || 
+				strText1.Contains("8") || strText1.Contains("9") )
+			{
+				if (strText2.Contains("0") || strText2.Contains("1") || strText2.Contains("2") || strText2.Contains("3") || 
+					strText2.Contains("4") || strText2.Contains("5") || strText2.Contains("6") || strText2.Contains("7") || 
+					strText2.Contains("8") || strText2.Contains("9") )
+				{
+					// A percent is made into a whole number of hundredths. For example, "5%"
+					// becomes "500", "5.5%" becomes "550", and "5.25%" becomes "525". The % is
+					// assumed to be the last character.
+					if (strText1.Contains("%"))
+					{
+						strText1 = strText1.Substring(0, (strText1.Length - 1) );	//get rid of % sign
+						int intLengthPercent = strText1.Length;
+						int intPosition = strText1.IndexOf(".");
+						if (intPosition == -1)
+						{
+							strText1 += "00";
+						}
+						else
+						{
+							if (intPosition == (intLengthPercent - 1) )
+							{
+								strText1 = strText1.Substring( 0, (strText1.Length - 1) );
+								strText1 += "00";
+							}
+							else if (intPosition == (intLengthPercent - 2) )
+							{
+								strText1 = strText1.Substring(0,intPosition) + strText1.Substring(intPosition + 1);
+								strText1 += "0";
+							}
+							else if (intPosition == (intLengthPercent - 3) )
+							{
+								strText1 = strText1.Substring(0,intPosition) + strText1.Substring(intPosition + 1);
+							}
+						}
+					}
+					if (strText2.Contains("%"))
+					{
+						strText2 = strText2.Substring(0, (strText2.Length - 1) );	//get rid of % sign
+						int intLengthPercent = strText2.Length;
+						int intPosition = strText2.IndexOf(".");
+						if (intPosition == -1)
+						{
+							strText2 += "00";
+						}
+						else
+						{
+							if (intPosition == (intLengthPercent - 1) )
+							{
+								strText2 = strText2.Substring( 0, (strText2.Length - 1) );
+								strText2 += "00";
+							}
+							else if (intPosition == (intLengthPercent - 2) )
+							{
+								strText2 = strText2.Substring(0,intPosition) + strText2.Substring(intPosition + 1);
+								strText2 += "0";
+							}
+							else if (intPosition == (intLengthPercent - 3) )
+							{
+								strText2 = strText2.Substring(0,intPosition) + strText2.Substring(intPosition + 1);
+							}
+						}
+					}
+					// Zeros are added on the left up to nine characters. For example, "550"
+					// becomes "000000550", so it sorts before "000001200". Text longer than that
+					// is left as it is.
+					int intLength1 = strText1.Length;
+					int intLength2 = strText2.Length;
+					for (int i = intLength1; i <= 8; i++)
+					{
+						strText1 = "0" + strText1;
+					}
+					for (int i = intLength2; i <= 8; i++)
+					{
+						strText2 = "0" + strText2;
+					}
+				}
+			}
+
+			return CaseInsensitiveComparer.Default.Compare(strText1, strText2);
+		}
+	}
+}
