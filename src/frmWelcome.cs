@@ -2240,10 +2240,10 @@ namespace LorviFen
 
             string backupFolder = dataBasePath.Substring(0, idx) + "\\Backups\\";
 
-            // The offset is the length of the backup folder plus 11, the length of the
+            // The offset is the length of the backup folder plus 9, the length of the
             // "lorvifen_" prefix, so that n points at the first character of the date part of
             // each backup file name.
-            int n = backupFolder.Length + 11;
+            int n = backupFolder.Length + 9;
 
             if (Directory.Exists(backupFolder) == false)
             {
@@ -2258,7 +2258,9 @@ namespace LorviFen
             string fileNamePath = "";
             string path = backupFolder + backupFileName;
 
-            string[] filePaths = Directory.GetFiles(backupFolder);
+            // Each path is rebuilt as the folder string plus the file name, because Mono joins
+            // them with a '/' after the folder string given.
+            string[] filePaths = Array.ConvertAll(Directory.GetFiles(backupFolder), f => backupFolder + Path.GetFileName(f));
 
             // Ten or more files in the backup folder means one is removed before the new copy is
             // added. Any file in that folder is parsed as a backup, so a file whose name does not

@@ -1,0 +1,138 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Data.OleDb;
+
+namespace LorviFen
+{
+    /// <summary>
+    /// Builds the adapter and the dataset for the StudentResponses table. Callers use Fill and Update on the
+    /// adapter. Each instance has its own connection and its own dataset.
+    /// </summary>
+    internal class DBStudentResponses
+    {
+        private dsLorviFen dsLorviFen1;
+        private OleDbConnection oleDbConnection1;
+        private OleDbDataAdapter oleDbDataAdapter1;
+        private OleDbCommand oleDbSelectCommand1;
+        private OleDbCommand oleDbInsertCommand1;
+        private OleDbCommand oleDbUpdateCommand1;
+        private OleDbCommand oleDbDeleteCommand1;
+
+        private string dataBasePath;
+
+        public DBStudentResponses()
+        {
+            dataBasePath = frmWelcome.GetDataBasePath();
+
+            oleDbDataAdapter1 = new OleDbDataAdapter();
+            oleDbSelectCommand1 = new OleDbCommand();
+            oleDbInsertCommand1 = new OleDbCommand();
+            oleDbUpdateCommand1 = new OleDbCommand();
+            oleDbDeleteCommand1 = new OleDbCommand();
+            oleDbConnection1 = new OleDbConnection();
+            dsLorviFen1 = new dsLorviFen();
+            ((ISupportInitialize)(this.dsLorviFen1)).BeginInit();
+            // 
+            // oleDbDataAdapter1
+            // 
+            oleDbDataAdapter1.DeleteCommand = oleDbDeleteCommand1;
+            oleDbDataAdapter1.InsertCommand = oleDbInsertCommand1;
+            oleDbDataAdapter1.SelectCommand = oleDbSelectCommand1;
+            System.Data.Common.DataColumnMapping[] __mappings1 = new System.Data.Common.DataColumnMapping[] {
+								new System.Data.Common.DataColumnMapping("StudentResponseID", "StudentResponseID"),
+								new System.Data.Common.DataColumnMapping("StudentInfoID", "StudentInfoID"),
+								new System.Data.Common.DataColumnMapping("TestID", "TestID"),
+								new System.Data.Common.DataColumnMapping("Answers", "Answers"),
+								new System.Data.Common.DataColumnMapping("Answers2", "Answers2"),
+								new System.Data.Common.DataColumnMapping("Attempt", "Attempt"),
+								new System.Data.Common.DataColumnMapping("TestForm", "TestForm")};
+            System.Data.Common.DataTableMapping[] __mappings2 = new System.Data.Common.DataTableMapping[] {
+								new System.Data.Common.DataTableMapping("Table", "StudentResponses", __mappings1)};
+            oleDbDataAdapter1.TableMappings.AddRange(__mappings2);
+            oleDbDataAdapter1.UpdateCommand = oleDbUpdateCommand1;
+            // 
+            // oleDbSelectCommand1
+            // 
+            oleDbSelectCommand1.CommandText = "SELECT StudentResponseID, StudentInfoID, TestID, Answers, Answers2, Attempt, TestForm FROM StudentResponses";
+            oleDbSelectCommand1.Connection = oleDbConnection1;
+            // 
+            // oleDbInsertCommand1
+            // 
+            oleDbInsertCommand1.CommandText = @"INSERT INTO StudentResponses(StudentResponseID, StudentInfoID, TestID, Answers, Answers2, Attempt, TestForm) VALUES (?, ?, ?, ?, ?, ?, ?)";
+            oleDbInsertCommand1.Connection = oleDbConnection1;
+            oleDbInsertCommand1.Parameters.Add(new OleDbParameter("StudentResponseID", System.Data.OleDb.OleDbType.Integer, 0, "StudentResponseID"));
+            oleDbInsertCommand1.Parameters.Add(new OleDbParameter("StudentInfoID", System.Data.OleDb.OleDbType.Integer, 0, "StudentInfoID"));
+            oleDbInsertCommand1.Parameters.Add(new OleDbParameter("TestID", System.Data.OleDb.OleDbType.Integer, 0, "TestID"));
+            oleDbInsertCommand1.Parameters.Add(new OleDbParameter("Answers", System.Data.OleDb.OleDbType.VarWChar, 100, "Answers"));
+            oleDbInsertCommand1.Parameters.Add(new OleDbParameter("Answers2", System.Data.OleDb.OleDbType.VarWChar, 100, "Answers2"));
+            oleDbInsertCommand1.Parameters.Add(new OleDbParameter("Attempt", System.Data.OleDb.OleDbType.Integer, 0, "Attempt"));
+            oleDbInsertCommand1.Parameters.Add(new OleDbParameter("TestForm", System.Data.OleDb.OleDbType.VarWChar, 4, "TestForm"));
+            // 
+            // oleDbUpdateCommand1
+            // 
+            oleDbUpdateCommand1.CommandText = @"UPDATE StudentResponses SET StudentResponseID = ?, StudentInfoID = ?, TestID = ?, Answers = ?, Answers2 = ?, Attempt = ?, TestForm = ? WHERE (StudentResponseID = ?) AND (StudentInfoID = ?) AND (TestID = ?) AND (Answers = ?) AND (Answers2 = ?) AND (Attempt = ?) AND (TestForm = ?)";
+            oleDbUpdateCommand1.Connection = oleDbConnection1;
+            oleDbUpdateCommand1.Parameters.Add(new OleDbParameter("StudentResponseID", System.Data.OleDb.OleDbType.Integer, 0, "StudentResponseID"));
+            oleDbUpdateCommand1.Parameters.Add(new OleDbParameter("StudentInfoID", System.Data.OleDb.OleDbType.Integer, 0, "StudentInfoID"));
+            oleDbUpdateCommand1.Parameters.Add(new OleDbParameter("TestID", System.Data.OleDb.OleDbType.Integer, 0, "TestID"));
+            oleDbUpdateCommand1.Parameters.Add(new OleDbParameter("Answers", System.Data.OleDb.OleDbType.VarWChar, 100, "Answers"));
+            oleDbUpdateCommand1.Parameters.Add(new OleDbParameter("Answers2", System.Data.OleDb.OleDbType.VarWChar, 100, "Answers2"));
+            oleDbUpdateCommand1.Parameters.Add(new OleDbParameter("Attempt", System.Data.OleDb.OleDbType.Integer, 0, "Attempt"));
+            oleDbUpdateCommand1.Parameters.Add(new OleDbParameter("TestForm", System.Data.OleDb.OleDbType.VarWChar, 4, "TestForm"));
+            oleDbUpdateCommand1.Parameters.Add(new OleDbParameter("Original_StudentResponseID", System.Data.OleDb.OleDbType.Integer, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "StudentResponseID", DataRowVersion.Original, null));
+            oleDbUpdateCommand1.Parameters.Add(new OleDbParameter("Original_StudentInfoID", System.Data.OleDb.OleDbType.Integer, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "StudentInfoID", DataRowVersion.Original, null));
+            oleDbUpdateCommand1.Parameters.Add(new OleDbParameter("Original_TestID", System.Data.OleDb.OleDbType.Integer, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "TestID", DataRowVersion.Original, null));
+            oleDbUpdateCommand1.Parameters.Add(new OleDbParameter("Original_Answers", System.Data.OleDb.OleDbType.VarWChar, 100, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Answers", DataRowVersion.Original, null));
+            oleDbUpdateCommand1.Parameters.Add(new OleDbParameter("Original_Answers2", System.Data.OleDb.OleDbType.VarWChar, 100, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Answers2", DataRowVersion.Original, null));
+            oleDbUpdateCommand1.Parameters.Add(new OleDbParameter("Original_Attempt", System.Data.OleDb.OleDbType.Integer, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Attempt", DataRowVersion.Original, null));
+            oleDbUpdateCommand1.Parameters.Add(new OleDbParameter("Original_TestForm", System.Data.OleDb.OleDbType.VarWChar, 4, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "TestForm", DataRowVersion.Original, null));
+            // 
+            // oleDbDeleteCommand1
+            // 
+            oleDbDeleteCommand1.CommandText = @"DELETE FROM StudentResponses WHERE (StudentResponseID = ?) AND (StudentInfoID = ?) AND (TestID = ?) AND (Answers = ?) AND (Answers2 = ?) AND (Attempt = ?) AND (TestForm = ?)";
+            oleDbDeleteCommand1.Connection = oleDbConnection1;
+            oleDbDeleteCommand1.Parameters.Add(new OleDbParameter("Original_StudentResponseID", System.Data.OleDb.OleDbType.Integer, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "StudentResponseID", DataRowVersion.Original, null));
+            oleDbDeleteCommand1.Parameters.Add(new OleDbParameter("Original_StudentInfoID", System.Data.OleDb.OleDbType.Integer, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "StudentInfoID", DataRowVersion.Original, null));
+            oleDbDeleteCommand1.Parameters.Add(new OleDbParameter("Original_TestID", System.Data.OleDb.OleDbType.Integer, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "TestID", DataRowVersion.Original, null));
+            oleDbDeleteCommand1.Parameters.Add(new OleDbParameter("Original_Answers", System.Data.OleDb.OleDbType.VarWChar, 100, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Answers", DataRowVersion.Original, null));
+            oleDbDeleteCommand1.Parameters.Add(new OleDbParameter("Original_Answers2", System.Data.OleDb.OleDbType.VarWChar, 100, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Answers2", DataRowVersion.Original, null));
+            oleDbDeleteCommand1.Parameters.Add(new OleDbParameter("Original_Attempt", System.Data.OleDb.OleDbType.Integer, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Attempt", DataRowVersion.Original, null));
+            oleDbDeleteCommand1.Parameters.Add(new OleDbParameter("Original_TestForm", System.Data.OleDb.OleDbType.VarWChar, 4, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "TestForm", DataRowVersion.Original, null));
+
+            // 
+            // oleDbConnection1
+            // 
+            string CS = @"Jet OLEDB:Global Partial Bulk Ops=2;Jet OLEDB:Registry Path=;Jet OLEDB:Database Locking Mode=1;" +
+                "Data Source=\"" + dataBasePath + "\";" +
+                "Jet OLEDB:Engine Type=5;" +
+                "Provider=\"Microsoft.Jet.OLEDB.4.0\";Jet OLEDB:System database=;Jet OLEDB:SFP=False;persist security info=False;Extended Properties=;Mode=Share Deny None;Jet OLEDB:Encrypt Database=False;Jet OLEDB:Create System Database=False;Jet OLEDB:Don't Copy Locale on Compact=False;Jet OLEDB:Compact Without Replica Repair=False;User ID=Admin;Jet OLEDB:Global Bulk Transactions=1";
+
+            oleDbConnection1.ConnectionString = CS;
+
+            // 
+            // dsLorviFen1
+            // 
+            this.dsLorviFen1.DataSetName = "dsLorviFen";
+            this.dsLorviFen1.Locale = new System.Globalization.CultureInfo("en-US");
+            ((System.ComponentModel.ISupportInitialize)(this.dsLorviFen1)).EndInit();
+
+        }
+
+        /// <summary>
+        /// Returns the same dataset on every call.
+        /// </summary>
+        public dsLorviFen GetLorviFen()
+        {
+            return dsLorviFen1;
+        }
+
+        /// <summary>
+        /// Returns the same adapter on every call.
+        /// </summary>
+        public OleDbDataAdapter GetDataAdapter()
+        {
+            return oleDbDataAdapter1;
+        }
+    }
+}
