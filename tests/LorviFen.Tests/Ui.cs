@@ -64,19 +64,24 @@ namespace LorviFen.Tests
                         continue;
                     }
                     seen.Add(form);
-                    try
+                    Action<Form> handler = queue.Count == 0 ? null : queue.Dequeue();
+                    // The handler runs after this tick, so that a dialog it opens is answered too.
+                    form.BeginInvoke(new Action(() =>
                     {
-                        if (queue.Count == 0)
+                        try
                         {
-                            throw new InvalidOperationException("unexpected dialog: " + form.Text + " " + MessageText(form));
+                            if (handler == null)
+                            {
+                                throw new InvalidOperationException("unexpected dialog: " + form.Text + " " + MessageText(form));
+                            }
+                            handler(form);
                         }
-                        queue.Dequeue()(form);
-                    }
-                    catch (Exception ex)
-                    {
-                        error = error ?? ex;
-                        form.DialogResult = DialogResult.Cancel;
-                    }
+                        catch (Exception ex)
+                        {
+                            error = error ?? ex;
+                            form.DialogResult = DialogResult.Cancel;
+                        }
+                    }));
                 }
             };
             timer.Start();
@@ -106,6 +111,35 @@ namespace LorviFen.Tests
                 Assert.Equal(caption, form.Text);
                 form.DialogResult = result;
             };
+        }
+
+        /// <summary>
+        /// Picks a file in the open or save file dialog.
+        /// </summary>
+        public static Action<Form> PickFile(string path)
+        {
+            return form =>
+            {
+                All(form).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                All(form).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            };
+        }
+
+        public static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                yield return control;
+                foreach (Control child in All(control))
+                {
+                    yield return child;
+                }
+            }
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
         }
 
         public static string MessageText(Form form)
