@@ -115,8 +115,8 @@ namespace LorviFen
             do
             {
 
-                // A blank line anywhere, including a trailing "\r\n" at the end of the input,
-                // yields an empty line here and aborts the whole import.
+                // A blank line anywhere yields an empty line here and aborts the whole import; a
+                // single trailing "\r\n" only ends the input.
                 lineFromForm = inputString.Substring(startPos, endPos - startPos);
                 if (lineFromForm == "")
                 {
@@ -157,7 +157,7 @@ namespace LorviFen
                 //set the startPos to be one index after the gap and then find the next endPos (if it exists)
                 UpdateLineNumber(ref startPos, ref endPos);
 
-            } while (endPos < inputString.Length && startPos <= endPos);
+            } while (startPos < inputString.Length && startPos <= endPos);
 
             return true;
 

@@ -360,12 +360,12 @@ namespace LorviFen
 			else
 			{
 				string strFileName = saveFileDialogExport.FileName;
-				// Finds the last backslash so the folder part can be kept for the next dialog. For
-				// example, "C:\exp\a.txt" keeps "C:\exp".
+				// Finds the last folder separator so the folder part can be kept for the next dialog.
+				// For example, "C:\exp\a.txt" keeps "C:\exp", and "/exp/a.txt" keeps "/exp".
 				int intSlashPosition = -1;
 				for (int i = 0; i < strFileName.Length; i++)
 				{
-					if (strFileName[i] == '\\')
+					if (strFileName[i] == '\\' || strFileName[i] == Path.DirectorySeparatorChar)
 					{
 						intSlashPosition = i;
 					}

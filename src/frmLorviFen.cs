@@ -54,6 +54,7 @@ namespace LorviFen
                            DataTable StudentResponsesTable, DataTable SingleItemsTable, dsLorviFen dsLorviFen1, int scannerWaitTime)
         {
             InitializeComponent();
+            InitializeStudentNamesPage();
 
             this.dataBasePath = dataBasePath;
             this.selectedTestName = selectedTestName;
@@ -80,12 +81,70 @@ namespace LorviFen
             this.dsLorviFen1 = dsLorviFen1;
             this.scannerWaitTime = scannerWaitTime;
 
+            FillNameList(cboBoxGroups, GroupsTable, "GroupName");
+            cboBoxGroups.SelectedIndex = 0;
+
             foreach (TabPage page in tabControlMain.TabPages)
             {
                 if (page.Text == tabToDisplay)
                 {
                     tabControlMain.SelectedTab = page;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Saves every table's changes through its adapter; false, after a message, when one
+        /// fails.
+        /// </summary>
+        private bool SaveTables()
+        {
+            OleDbDataAdapter[] adapters = new OleDbDataAdapter[] { oleDbDataAdapterOS, oleDbDataAdapterG, oleDbDataAdapterSG, oleDbDataAdapterSI,
+                oleDbDataAdapterEX, oleDbDataAdapterS, oleDbDataAdapterKI, oleDbDataAdapterT, oleDbDataAdapterSR, oleDbDataAdapterSIT };
+            DataTable[] tables = new DataTable[] { OutputSettingsTable, GroupsTable, StudentsGroupsTable, StudentInfoTable,
+                ExamsTable, SectionsTable, KeyInfoTable, TestsTable, StudentResponsesTable, SingleItemsTable };
+
+            try
+            {
+                for (int k = 0; k < tables.Length; k++)
+                {
+                    adapters[k].Update(dsLorviFen1, tables[k].TableName);
+                    tables[k].AcceptChanges();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Could not save your changes: " + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+
+            return true;
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            SaveTables();
+        }
+
+        /// <summary>
+        /// Changes not yet saved are saved or dropped, as the user says.
+        /// </summary>
+        private void frmLorviFen_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (dsLorviFen1.HasChanges() == false)
+            {
+                return;
+            }
+
+            DialogResult result = MessageBox.Show("Do you want to save your changes?", "QUESTION", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+
+            if (result == DialogResult.Cancel || (result == DialogResult.Yes && SaveTables() == false))
+            {
+                e.Cancel = true;
+            }
+            else if (result == DialogResult.No)
+            {
+                dsLorviFen1.RejectChanges();
             }
         }
 
@@ -153,6 +212,7 @@ namespace LorviFen
             this.Name = "frmLorviFen";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "LORVIFEN";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmLorviFen_FormClosing);
             this.tabControlMain.ResumeLayout(false);
             this.ResumeLayout(false);
         }

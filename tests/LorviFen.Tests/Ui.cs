@@ -28,7 +28,7 @@ namespace LorviFen.Tests
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            Assert.True(thread.Join(180000), "the test did not finish");
+            Assert.True(thread.Join(120000), "the test did not finish");
             if (error != null)
             {
                 ExceptionDispatchInfo.Capture(error).Throw();
@@ -79,7 +79,7 @@ namespace LorviFen.Tests
                         catch (Exception ex)
                         {
                             error = error ?? ex;
-                            form.DialogResult = DialogResult.Cancel;
+                            form.DialogResult = DialogResult.No;
                         }
                     }));
                 }
