@@ -55,6 +55,7 @@ namespace LorviFen
         {
             InitializeComponent();
             InitializeStudentNamesPage();
+            InitializeOutputSettingsPage();
 
             this.dataBasePath = dataBasePath;
             this.selectedTestName = selectedTestName;
@@ -83,6 +84,8 @@ namespace LorviFen
 
             FillNameList(cboBoxGroups, GroupsTable, "GroupName");
             cboBoxGroups.SelectedIndex = 0;
+            FillNameList(cboBoxOutputSettings, OutputSettingsTable, "OutputSettingsName");
+            cboBoxOutputSettings.SelectedIndex = 0;
 
             foreach (TabPage page in tabControlMain.TabPages)
             {
