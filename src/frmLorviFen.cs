@@ -56,6 +56,7 @@ namespace LorviFen
             InitializeComponent();
             InitializeStudentNamesPage();
             InitializeOutputSettingsPage();
+            InitializeAnswerKeysPage();
 
             this.dataBasePath = dataBasePath;
             this.selectedTestName = selectedTestName;
@@ -86,6 +87,7 @@ namespace LorviFen
             cboBoxGroups.SelectedIndex = 0;
             FillNameList(cboBoxOutputSettings, OutputSettingsTable, "OutputSettingsName");
             cboBoxOutputSettings.SelectedIndex = 0;
+            LoadTest(selectedTestName);
 
             foreach (TabPage page in tabControlMain.TabPages)
             {
