@@ -348,6 +348,7 @@ namespace LorviFen
 
             cboBoxTestForm.SelectedIndex = -1;
             cboBoxTestForm.SelectedIndex = 0;
+            ShowTableView();
         }
 
         /// <summary>

@@ -57,6 +57,7 @@ namespace LorviFen
             InitializeStudentNamesPage();
             InitializeOutputSettingsPage();
             InitializeAnswerKeysPage();
+            InitializeTableViewPage();
 
             this.dataBasePath = dataBasePath;
             this.selectedTestName = selectedTestName;

@@ -11,5 +11,19 @@ namespace LorviFen.Properties {
                 return defaultInstance;
             }
         }
+        
+        /// <summary>
+        /// The file the OMR reader's stand-in takes the cards from.
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("omrcards.txt")]
+        public string OMRCardFile {
+            get {
+                return ((string)(this["OMRCardFile"]));
+            }
+            set {
+                this["OMRCardFile"] = value;
+            }
+        }
     }
 }

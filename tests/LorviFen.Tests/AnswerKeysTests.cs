@@ -29,7 +29,7 @@ namespace LorviFen.Tests
 
         /// <summary>
         /// Makes a test of that name on the "Answer Keys" page of a main form: form A with the
-        /// questions given, form B with its first question only.
+        /// questions given ("letters points section" each), form B with them in reverse order.
         /// </summary>
         internal static void NewTest(Form form, string testName, params string[] questions)
         {
@@ -37,14 +37,15 @@ namespace LorviFen.Tests
             Ui.Find<TextBox>(form, "txtBoxExamName").Text = "Unit 1";
             Ui.Find<Button>(form, "btnAddKey").PerformClick();
             Form keyItem = Ui.Get<frmAddKeyItem>(form, "addKeyItem");
-            foreach (string question in questions)
+            foreach (string[] forms in new[] { questions, questions.Reverse().ToArray() })
             {
-                string[] parts = question.Split(' ');
-                AddQuestion(keyItem, parts[0], parts[1], parts[2]);
+                foreach (string question in forms)
+                {
+                    string[] parts = question.Split(' ');
+                    AddQuestion(keyItem, parts[0], parts[1], parts[2]);
+                }
+                Ui.Find<ComboBox>(form, "cboBoxTestForm").SelectedIndex = 1;
             }
-            Ui.Find<ComboBox>(form, "cboBoxTestForm").SelectedIndex = 1;
-            string[] first = questions[0].Split(' ');
-            AddQuestion(keyItem, first[0], first[1], first[2]);
             Ui.Find<Button>(keyItem, "btnClose").PerformClick();
             Ui.Find<ComboBox>(form, "cboBoxTestForm").SelectedIndex = 0;
         }
@@ -92,7 +93,7 @@ namespace LorviFen.Tests
                     Assert.Equal(new[] { "1 A 3 Reading", "2 A,C 2 Grammar", "3 B 3 Reading" }, Key(form));
                     Assert.Equal("Pts = 8", Ui.Find<Label>(form, "labelTotalPts").Text);
                     Ui.Find<ComboBox>(form, "cboBoxTestForm").SelectedIndex = 1;
-                    Assert.Equal(new[] { "1 A 1 Vocab" }, Key(form));
+                    Assert.Equal(new[] { "1 D 1 Grammar", "2 B 1 Vocab", "3 A,C 2 Grammar", "4 A 1 Vocab" }, Key(form));
                     Assert.Equal("Unit 1", Ui.Find<TextBox>(form, "txtBoxExamName").Text);
                     form.Close();
                 });
