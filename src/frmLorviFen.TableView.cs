@@ -278,6 +278,12 @@ namespace LorviFen
                 {
                     ShowCardResult(answers, form, attempt);
                 }
+
+                // The view may print each student's report as the card is read, with no dialog.
+                if (ShowSetting("PrintToDefault") || ShowSetting("PrintToCard"))
+                {
+                    PrintStudent(listViewTableView.Items.Cast<ListViewItem>().First(i => i.Text == card.StudentID), false, false);
+                }
             }
         }
 

@@ -58,6 +58,7 @@ namespace LorviFen
             InitializeOutputSettingsPage();
             InitializeAnswerKeysPage();
             InitializeTableViewPage();
+            InitializeReportButtons();
 
             this.dataBasePath = dataBasePath;
             this.selectedTestName = selectedTestName;

@@ -14,7 +14,7 @@ namespace LorviFen.Tests
         /// A name group "Period 1" of students 1001 to 1005, and on it a test "Quiz 1" with the
         /// view given: form A keyed A(1,S1) A,C(1,S1) B(2,S2) D(1,S2), form B the reverse.
         /// </summary>
-        internal static frmWelcome NewTestOnAGroup(string view, bool requireName)
+        internal static frmWelcome NewTestOnAGroup(string view, bool requireName, params string[] questions)
         {
             frmWelcome welcome = new frmWelcome("");
             dsLorviFen ds = Ui.Get<dsLorviFen>(welcome, "dsLorviFen1");
@@ -39,7 +39,7 @@ namespace LorviFen.Tests
                 ComboBox views = Ui.Find<ComboBox>(form, "cboBoxTestOutputSettings");
                 views.SelectedIndex = views.FindStringExact(view);
                 Ui.Find<CheckBox>(form, "chkBoxRequireName").Checked = requireName;
-                AnswerKeysTests.NewTest(form, "Quiz 1", "A 1 S1", "AC 1 S1", "B 2 S2", "D 1 S2");
+                AnswerKeysTests.NewTest(form, "Quiz 1", questions.Length != 0 ? questions : new[] { "A 1 S1", "AC 1 S1", "B 2 S2", "D 1 S2" });
                 Ui.Find<Button>(form, "btnSaveTest").PerformClick();
                 form.Close();
             });

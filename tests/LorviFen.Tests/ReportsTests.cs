@@ -1,0 +1,124 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace LorviFen.Tests
+{
+    public class ReportsTests
+    {
+        /// <summary>
+        /// Checks the pages the preview dialog rendered through its PreviewPrintController and
+        /// closes it; each page must carry some drawing.
+        /// </summary>
+        private static Action<Form> Preview(int pages)
+        {
+            return form =>
+            {
+                PrintPreviewControl control = ((PrintPreviewDialog)form).PrintPreviewControl;
+                FieldInfo field = typeof(PrintPreviewControl).GetField("page_infos", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (field.GetValue(control) == null)
+                {
+                    control.Refresh();
+                }
+                PreviewPageInfo[] infos = (PreviewPageInfo[])field.GetValue(control);
+                Assert.Equal(pages, infos.Length);
+                foreach (PreviewPageInfo info in infos)
+                {
+                    Bitmap page = new Bitmap(info.Image);
+                    string saved = Environment.GetEnvironmentVariable("LORVIFEN_PREVIEW_PNG");
+                    if (saved != null)
+                    {
+                        page.Save(saved + "-" + Array.IndexOf(infos, info) + ".png");
+                    }
+                    Assert.Contains(Enumerable.Range(0, page.Width / 4).SelectMany(x => Enumerable.Range(0, page.Height / 4).Select(y => page.GetPixel(4 * x, 4 * y))), p => p.R < 100 && p.A > 0);
+                }
+                form.Close();
+            };
+        }
+
+        private static void WithCardsRead(string view, string[] questions, string[] cards, Action<Form> body, params Action<Form>[] dialogs)
+        {
+            Ui.Run(() =>
+            {
+                Ui.NewFolder();
+                frmWelcome welcome = new frmWelcome("");
+                if (view != null)
+                {
+                    Ui.WithDialogs(() => Ui.Click(welcome, "menuIOutputSettings"), form =>
+                    {
+                        Ui.Find<CheckBox>(form, "chkBoxPrintToCard").Checked = view == "Card";
+                        Ui.Find<RadioButton>(form, "radioBtnDelimiter" + (view == "Card" ? 0 : Convert.ToInt32(view))).Checked = true;
+                        Ui.Find<TextBox>(form, "txtBoxOtherDelimiter").Text = "|";
+                        Ui.Find<RadioButton>(form, "radioBtnTableView").Checked = true;
+                        Ui.Find<TextBox>(form, "txtBoxNewOutputSettings").Text = "Mine";
+                        Ui.Find<Button>(form, "btnNewOutputSettings").PerformClick();
+                        form.Close();
+                    });
+                }
+                welcome = TableViewTests.NewTestOnAGroup(view == null ? "Default Table View" : "Mine", false, questions);
+                TableViewTests.LoadCards(cards);
+                TableViewTests.OpenTest(welcome, form =>
+                {
+                    Ui.Find<Button>(form, "btnReadCards").PerformClick();
+                    body(form);
+                }, dialogs);
+            });
+        }
+
+        private static readonly string[] fourQuestions = new[] { "A 1 S1", "AC 1 S1", "B 2 S2", "D 1 S2" };
+        private static readonly string[] fourCards = new[] { "1001|A|ACBD", "1002|A|A BD", "1004|B|DBAA", "1005|B|C?CB" };
+
+        [Fact]
+        public void SummaryPreviewRendersTheTenQuestionReportAndTheFullOne()
+        {
+            WithCardsRead(null, fourQuestions, fourCards, form => Ui.Find<Button>(form, "btnPreviewSummary").PerformClick(), Preview(1));
+
+            string[] elevenQuestions = Enumerable.Range(1, 11).Select(q => "B 1 S" + (q % 2 + 1)).ToArray();
+            WithCardsRead(null, elevenQuestions, new[] { "1001|A|BBBBBBBBBBB", "1002|A|BBBBBA BBBB?", "1003|B|AAAAABBBBBB" },
+                          form => Ui.Find<Button>(form, "btnPreviewSummary").PerformClick(), Preview(1));
+        }
+
+        [Fact]
+        public void StudentPreviewRendersTheReportOrTheCard()
+        {
+            foreach (string view in new[] { null, "Card" })
+            {
+                WithCardsRead(view, fourQuestions, fourCards, form =>
+                {
+                    Ui.Find<ListView>(form, "listViewTableView").Items[2].Selected = true;
+                    Ui.Find<Button>(form, "btnPreviewStudent").PerformClick();
+                }, Preview(1));
+            }
+        }
+
+        [Fact]
+        public void AnalysisPreviewRendersTheStatisticsChartAndItemAnalysis()
+        {
+            WithCardsRead(null, fourQuestions, fourCards, form => Ui.Find<Button>(form, "btnPreviewAnalysis").PerformClick(), Preview(2));
+        }
+
+        [Fact]
+        public void ExportWritesTheResultsWithEachDelimiter()
+        {
+            string[] delimiters = new[] { "\t", ",", "\",\"", "|" };
+            for (int k = 0; k < delimiters.Length; k++)
+            {
+                string file = Path.Combine(Path.GetTempPath(), "results-" + Guid.NewGuid().ToString("N") + ".txt");
+                WithCardsRead(k.ToString(), fourQuestions, fourCards, form => Ui.Find<Button>(form, "btnExportResults").PerformClick(), Ui.PickFile(file));
+
+                string d = delimiters[k];
+                string[] lines = File.ReadAllLines(file);
+                string quote = k == 2 ? "\"" : "";
+                Assert.Equal(quote + string.Join(d, "Student ID", "Student Name", "Tries", "Max Pts.", "Pts.", "%", "Max Pts: S1", "Pts: S1", "%: S1",
+                                                 "Max Pts: S2", "Pts: S2", "%: S2", "Form Type", "1", "2", "3", "4") + d + quote, lines[0]);
+                Assert.Contains(quote + string.Join(d, "1002", "First2 Last2", "1", "5", "4", "80%", "2", "1", "50%", "3", "3", "100%", "BS03-01-06-50", "A", " ", "B", "D") + d + quote, lines);
+                Assert.Equal(5, lines.Length);
+            }
+        }
+    }
+}
