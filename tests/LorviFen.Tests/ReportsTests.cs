@@ -41,26 +41,25 @@ namespace LorviFen.Tests
             };
         }
 
-        private static void WithCardsRead(string view, string[] questions, string[] cards, Action<Form> body, params Action<Form>[] dialogs)
+        /// <summary>
+        /// A test on a view "Mine" made from the default table view as the setting step changes
+        /// it, with the cards read on its Table View page; then the body runs there.
+        /// </summary>
+        private static void WithCardsRead(Action<Form> setting, string[] questions, string[] cards, Action<Form> body, params Action<Form>[] dialogs)
         {
             Ui.Run(() =>
             {
                 Ui.NewFolder();
                 frmWelcome welcome = new frmWelcome("");
-                if (view != null)
+                Ui.WithDialogs(() => Ui.Click(welcome, "menuIOutputSettings"), form =>
                 {
-                    Ui.WithDialogs(() => Ui.Click(welcome, "menuIOutputSettings"), form =>
-                    {
-                        Ui.Find<CheckBox>(form, "chkBoxPrintToCard").Checked = view == "Card";
-                        Ui.Find<RadioButton>(form, "radioBtnDelimiter" + (view == "Card" ? 0 : Convert.ToInt32(view))).Checked = true;
-                        Ui.Find<TextBox>(form, "txtBoxOtherDelimiter").Text = "|";
-                        Ui.Find<RadioButton>(form, "radioBtnTableView").Checked = true;
-                        Ui.Find<TextBox>(form, "txtBoxNewOutputSettings").Text = "Mine";
-                        Ui.Find<Button>(form, "btnNewOutputSettings").PerformClick();
-                        form.Close();
-                    });
-                }
-                welcome = TableViewTests.NewTestOnAGroup(view == null ? "Default Table View" : "Mine", false, questions);
+                    Ui.Find<RadioButton>(form, "radioBtnTableView").Checked = true;
+                    setting(form);
+                    Ui.Find<TextBox>(form, "txtBoxNewOutputSettings").Text = "Mine";
+                    Ui.Find<Button>(form, "btnNewOutputSettings").PerformClick();
+                    form.Close();
+                });
+                welcome = TableViewTests.NewTestOnAGroup("Mine", false, questions);
                 TableViewTests.LoadCards(cards);
                 TableViewTests.OpenTest(welcome, form =>
                 {
@@ -73,22 +72,29 @@ namespace LorviFen.Tests
         private static readonly string[] fourQuestions = new[] { "A 1 S1", "AC 1 S1", "B 2 S2", "D 1 S2" };
         private static readonly string[] fourCards = new[] { "1001|A|ACBD", "1002|A|A BD", "1004|B|DBAA", "1005|B|C?CB" };
 
+        private static Action<Form> Check(string setting)
+        {
+            return form => Ui.Find<CheckBox>(form, setting).Checked = true;
+        }
+
+        private static readonly Action<Form> asItIs = form => { };
+
         [Fact]
         public void SummaryPreviewRendersTheTenQuestionReportAndTheFullOne()
         {
-            WithCardsRead(null, fourQuestions, fourCards, form => Ui.Find<Button>(form, "btnPreviewSummary").PerformClick(), Preview(1));
+            WithCardsRead(asItIs, fourQuestions, fourCards, form => Ui.Find<Button>(form, "btnPreviewSummary").PerformClick(), Preview(1));
 
             string[] elevenQuestions = Enumerable.Range(1, 11).Select(q => "B 1 S" + (q % 2 + 1)).ToArray();
-            WithCardsRead(null, elevenQuestions, new[] { "1001|A|BBBBBBBBBBB", "1002|A|BBBBBA BBBB?", "1003|B|AAAAABBBBBB" },
+            WithCardsRead(asItIs, elevenQuestions, new[] { "1001|A|BBBBBBBBBBB", "1002|A|BBBBBA BBBB?", "1003|B|AAAAABBBBBB" },
                           form => Ui.Find<Button>(form, "btnPreviewSummary").PerformClick(), Preview(1));
         }
 
         [Fact]
         public void StudentPreviewRendersTheReportOrTheCard()
         {
-            foreach (string view in new[] { null, "Card" })
+            foreach (Action<Form> setting in new[] { asItIs, Check("chkBoxPrintToCard") })
             {
-                WithCardsRead(view, fourQuestions, fourCards, form =>
+                WithCardsRead(setting, fourQuestions, fourCards, form =>
                 {
                     Ui.Find<ListView>(form, "listViewTableView").Items[2].Selected = true;
                     Ui.Find<Button>(form, "btnPreviewStudent").PerformClick();
@@ -99,7 +105,7 @@ namespace LorviFen.Tests
         [Fact]
         public void AnalysisPreviewRendersTheStatisticsChartAndItemAnalysis()
         {
-            WithCardsRead(null, fourQuestions, fourCards, form => Ui.Find<Button>(form, "btnPreviewAnalysis").PerformClick(), Preview(2));
+            WithCardsRead(asItIs, fourQuestions, fourCards, form => Ui.Find<Button>(form, "btnPreviewAnalysis").PerformClick(), Preview(2));
         }
 
         [Fact]
@@ -109,7 +115,12 @@ namespace LorviFen.Tests
             for (int k = 0; k < delimiters.Length; k++)
             {
                 string file = Path.Combine(Path.GetTempPath(), "results-" + Guid.NewGuid().ToString("N") + ".txt");
-                WithCardsRead(k.ToString(), fourQuestions, fourCards, form => Ui.Find<Button>(form, "btnExportResults").PerformClick(), Ui.PickFile(file));
+                int delimiter = k;
+                WithCardsRead(form =>
+                {
+                    Ui.Find<RadioButton>(form, "radioBtnDelimiter" + delimiter).Checked = true;
+                    Ui.Find<TextBox>(form, "txtBoxOtherDelimiter").Text = "|";
+                }, fourQuestions, fourCards, form => Ui.Find<Button>(form, "btnExportResults").PerformClick(), Ui.PickFile(file));
 
                 string d = delimiters[k];
                 string[] lines = File.ReadAllLines(file);
@@ -119,6 +130,13 @@ namespace LorviFen.Tests
                 Assert.Contains(quote + string.Join(d, "1002", "First2 Last2", "1", "5", "4", "80%", "2", "1", "50%", "3", "3", "100%", "BS03-01-06-50", "A", " ", "B", "D") + d + quote, lines);
                 Assert.Equal(5, lines.Length);
             }
+        }
+
+        [Fact]
+        public void ViewThatPrintsToTheDefaultPrinterPrintsEachCardWithNoDialog()
+        {
+            WithCardsRead(Check("chkBoxPrintToDefault"), fourQuestions, new[] { "1001|A|ACBD" },
+                          form => Assert.Single(Ui.Find<ListView>(form, "listViewTableView").Items));
         }
     }
 }
