@@ -35,8 +35,15 @@ namespace System.Data.OleDb
             return path.Trim().Replace('\\', Path.DirectorySeparatorChar);
         }
 
+        /// <summary>
+        /// Opens the file; a file that is not there is an error, as in Jet.
+        /// </summary>
         public static SqliteConnection Connect(string path)
         {
+            if (File.Exists(path) == false)
+            {
+                throw new FileNotFoundException("Could not find file '" + path + "'.", path);
+            }
             SqliteConnection connection = new SqliteConnection("Data Source=" + path);
             connection.Open();
             return connection;

@@ -114,7 +114,9 @@ namespace LorviFen.Tests
             string[] delimiters = new[] { "\t", ",", "\",\"", "|" };
             for (int k = 0; k < delimiters.Length; k++)
             {
-                string file = Path.Combine(Path.GetTempPath(), "results-" + Guid.NewGuid().ToString("N") + ".txt");
+                string folder = Path.Combine(Path.GetTempPath(), "lorvifen-export-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                string file = Path.Combine(folder, "results.txt");
                 int delimiter = k;
                 WithCardsRead(form =>
                 {

@@ -120,7 +120,11 @@ namespace LorviFen.Tests
         {
             return form =>
             {
-                All(form).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                // The dialog offers the names picked before; they are cleared so that none is
+                // taken for the name typed.
+                ComboBox fileName = All(form).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+                fileName.Items.Clear();
+                fileName.Text = path;
                 All(form).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
             };
         }
