@@ -47,11 +47,6 @@ namespace LorviFen
             this.listViewTableView.Size = new System.Drawing.Size(800, 330);
         }
 
-        private bool ReportSetting(string column)
-        {
-            return TestOutputSettings[column] as string == "True";
-        }
-
         /// <summary>
         /// A test form's key laid out as the reports read it: number, answers, points, section.
         /// </summary>
@@ -148,10 +143,10 @@ namespace LorviFen
             else
             {
                 PrintSummaryReport report = new PrintSummaryReport(printDoc, pgSettings, ReportFont(), testName, classMastery, masteryLevel,
-                    ReportSetting("StudentID"), ReportSetting("StudentName"), ReportSetting("TotalScoreMaxPoints"), ReportSetting("TotalScorePoints"),
-                    ReportSetting("TotalScorePercent"), ReportSetting("MasteryLevel"), ReportSetting("ClassMastery"), ReportSetting("SectionScoreMaxPoints"),
-                    ReportSetting("SectionScorePoints"), ReportSetting("SectionScorePercent"), ReportSetting("StudentResponses"), ReportSetting("StudentAttempts"),
-                    ReportSetting("ItemAnalysis"), listViewAnalysisTable, 0, ReportNames(), sectionsInTest, sectionKeyList, studentSectionScores,
+                    ShowSetting("StudentID"), ShowSetting("StudentName"), ShowSetting("TotalScoreMaxPoints"), ShowSetting("TotalScorePoints"),
+                    ShowSetting("TotalScorePercent"), ShowSetting("MasteryLevel"), ShowSetting("ClassMastery"), ShowSetting("SectionScoreMaxPoints"),
+                    ShowSetting("SectionScorePoints"), ShowSetting("SectionScorePercent"), ShowSetting("StudentResponses"), ShowSetting("StudentAttempts"),
+                    ShowSetting("ItemAnalysis"), listViewAnalysisTable, 0, ReportNames(), sectionsInTest, sectionKeyList, studentSectionScores,
                     studentTries, totalKeyPoints, studentTestScores, studentAnswers, key, FormKey(1).Length != 0, ReportTable(false));
                 RunReport(sender == btnPreviewSummary, report.DoMyPrintPreview, () => report.PrintIt(true));
             }
@@ -201,13 +196,13 @@ namespace LorviFen
                 Utilities.ConvertToTwoDecimalPlaces(studentTestScores[id], totalKeyPoints), (string)currentExam["MasteryLevel"], studentTries[id],
                 studentSectionScores[id], sectionKeyList, sectionsInTest, studentAnswers,
                 ReportKey(Math.Max(Array.IndexOf(testForms, (string)response["TestForm"]), 0)),
-                ReportSetting("StudentID"), ReportSetting("StudentName"), ReportSetting("TotalScoreMaxPoints"), ReportSetting("TotalScorePoints"),
-                ReportSetting("TotalScorePercent"), ReportSetting("MasteryLevel"), ReportSetting("SectionScoreMaxPoints"), ReportSetting("SectionScorePoints"),
-                ReportSetting("SectionScorePercent"), ReportSetting("StudentResponses"), ReportSetting("CorrectAnswers"), ReportSetting("StudentAttempts"),
-                ReportSetting("PrintToDefault"), ReportSetting("PrintToCard"), TestOutputSettings["TriesBeforeShowWrong"].ToString(),
+                ShowSetting("StudentID"), ShowSetting("StudentName"), ShowSetting("TotalScoreMaxPoints"), ShowSetting("TotalScorePoints"),
+                ShowSetting("TotalScorePercent"), ShowSetting("MasteryLevel"), ShowSetting("SectionScoreMaxPoints"), ShowSetting("SectionScorePoints"),
+                ShowSetting("SectionScorePercent"), ShowSetting("StudentResponses"), ShowSetting("CorrectAnswers"), ShowSetting("StudentAttempts"),
+                ShowSetting("PrintToDefault"), ShowSetting("PrintToCard"), TestOutputSettings["TriesBeforeShowWrong"].ToString(),
                 TestOutputSettings["TriesBeforeShowKey"].ToString(), 0F };
 
-            if (ReportSetting("PrintToCard"))
+            if (ShowSetting("PrintToCard"))
             {
                 PrintStudentCardReport report = (PrintStudentCardReport)Activator.CreateInstance(typeof(PrintStudentCardReport), arguments);
                 RunReport(preview, report.DoMyPrintPreview, () => report.PrintIt(showPrintDialog));
@@ -245,7 +240,7 @@ namespace LorviFen
             PrintAnalysis report = new PrintAnalysis(NewPrintDocument("Analysis " + currentTest["TestName"]), new PageSettings(), ReportFont(), 0,
                 (string)currentTest["TestName"], averageScore, medianScore, standardDeviation, highScore, lowScore, studentAnswers.Count,
                 krStatistic, discrimIndex, barWidthInt, averageScoreInt, nScoresInBarChart, totalKeyPoints,
-                ReportSetting("FreqDistChart"), ReportSetting("ItemAnalysis"), studentAnswers, ReportNames(), listViewAnalysisTable);
+                ShowSetting("FreqDistChart"), ShowSetting("ItemAnalysis"), studentAnswers, ReportNames(), listViewAnalysisTable);
             RunReport(sender == btnPreviewAnalysis, report.DoMyPrintPreview, report.PrintIt);
         }
 
@@ -263,9 +258,9 @@ namespace LorviFen
             delimiter = delimiter == "Tab" ? "\t" : delimiter == "Othr" ? (string)TestOutputSettings["OtherDelimiter"] : delimiter;
 
             WriteToFile writeToFile = new WriteToFile(frmWelcome.savedExportDirectory, new SaveFileDialog());
-            writeToFile.WriteStudentAnswersToFile(delimiter, ReportSetting("StudentID"), ReportSetting("StudentName"), ReportSetting("TotalScoreMaxPoints"),
-                ReportSetting("TotalScorePoints"), ReportSetting("TotalScorePercent"), ReportSetting("SectionScoreMaxPoints"), ReportSetting("SectionScorePoints"),
-                ReportSetting("SectionScorePercent"), ReportSetting("StudentResponses"), ReportSetting("StudentAttempts"), (string)currentExam["FormType"],
+            writeToFile.WriteStudentAnswersToFile(delimiter, ShowSetting("StudentID"), ShowSetting("StudentName"), ShowSetting("TotalScoreMaxPoints"),
+                ShowSetting("TotalScorePoints"), ShowSetting("TotalScorePercent"), ShowSetting("SectionScoreMaxPoints"), ShowSetting("SectionScorePoints"),
+                ShowSetting("SectionScorePercent"), ShowSetting("StudentResponses"), ShowSetting("StudentAttempts"), (string)currentExam["FormType"],
                 ReportNames(), sectionsInTest, sectionKeyList, studentSectionScores, studentTries, totalKeyPoints, studentTestScores, studentAnswers,
                 ReportKey(0), ReportTable(false));
             frmWelcome.savedExportDirectory = writeToFile.GetExportDirectory();
