@@ -514,7 +514,7 @@ namespace LorviFen
                 for (int q = 0; q < answerKey.GetLength(1) && answerKey[form, q] != null; q++)
                 {
                     string[] pieces = answerKey[form, q].Split('^');
-                    double points = pieces[2] == "" ? 0 : Convert.ToDouble(pieces[2]);
+                    double points = Points(pieces);
                     formTotal += points;
                     if (pieces[3] != "")
                     {
@@ -555,7 +555,7 @@ namespace LorviFen
                     keyRow["TestForm"] = testForms[form];
                     keyRow["Question"] = q + 1;
                     keyRow["Answer"] = answer.Length > 4 ? "*" : answer;
-                    keyRow["Points"] = pieces[2] == "" ? 0 : Convert.ToDouble(pieces[2]);
+                    keyRow["Points"] = Points(pieces);
                     KeyInfoTable.Rows.Add(keyRow);
                 }
             }

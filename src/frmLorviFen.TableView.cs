@@ -223,7 +223,8 @@ namespace LorviFen
             while ((card = reader.ReadCard(scannerWaitTime)) != null)
             {
                 int form = Array.IndexOf(testForms, card.TestForm);
-                if (form < 0 || FormKey(form).Length == 0)
+                int questions = form < 0 ? 0 : FormKey(form).Length;
+                if (questions == 0)
                 {
                     MessageBox.Show("The card of student " + card.StudentID + " is of test form " + card.TestForm + ", which this test has no key for.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     continue;
@@ -254,7 +255,7 @@ namespace LorviFen
                     StudentsGroupsTable.Rows.Add(link);
                 }
 
-                string answers = card.Marks.PadRight(FormKey(form).Length).Substring(0, FormKey(form).Length);
+                string answers = card.Marks.PadRight(questions).Substring(0, questions);
                 int attempt = StudentResponsesTable.Select("StudentInfoID = " + student["StudentInfoID"] + " AND TestID = " + currentTest["TestID"]).Length + 1;
 
                 DataRow response = StudentResponsesTable.NewRow();
@@ -431,7 +432,7 @@ namespace LorviFen
                 listViewTableView.Items.Add(item);
             }
 
-            ShowAnalysis(latest.Values.ToList());
+            ShowAnalysis();
         }
 
         /// <summary>
@@ -441,10 +442,12 @@ namespace LorviFen
         /// the population), high and low in points, KR-20, and each question's discrimination
         /// index (the upper less the lower 27 % of the class, as a fraction right).
         /// </summary>
-        private void ShowAnalysis(List<DataRow> responses)
+        private void ShowAnalysis()
         {
+            // The table's rows: each student's ID and latest card, as ShowTableView laid them out.
+            ListViewItem[] responses = listViewTableView.Items.Cast<ListViewItem>().ToArray();
             string[][] key = FormKey(0);
-            int n = responses.Count;
+            int n = responses.Length;
             discrimIndex = new double[key.Length];
 
             for (int q = 0; q < key.Length; q++)
@@ -458,10 +461,11 @@ namespace LorviFen
 
             for (int s = 0; s < n; s++)
             {
-                string answers = (string)responses[s]["Answers"];
-                int form = Math.Max(Array.IndexOf(testForms, (string)responses[s]["TestForm"]), 0);
+                DataRow response = (DataRow)responses[s].Tag;
+                string answers = (string)response["Answers"];
+                int form = Math.Max(Array.IndexOf(testForms, (string)response["TestForm"]), 0);
                 string[][] formKey = FormKey(form);
-                scores[s] = studentTestScores[(string)StudentInfoTable.Select("StudentInfoID = " + responses[s]["StudentInfoID"])[0]["StudentID"]];
+                scores[s] = studentTestScores[responses[s].Text];
                 correct[s] = new bool[key.Length];
 
                 for (int q = 0; q < key.Length && q < answers.Length; q++)
