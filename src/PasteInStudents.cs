@@ -94,6 +94,10 @@ namespace LorviFen
                 Dlg.Dispose();
             }
 
+            // A line may end in a bare "\n", as Mono writes files and the X clipboard gives text;
+            // each line end is made "\r\n", which the split below looks for.
+            inputString = inputString.Replace("\r\n", "\n").Replace("\n", "\r\n");
+
             if (inputString.Length == 0)
             {
                 string mess = "Incorrect Format of Input Data";
@@ -101,8 +105,7 @@ namespace LorviFen
                 return false;
             }
 
-            // Lines are split only on "\r\n"; a file using bare "\n" is read as one line and then
-            // fails the three-column check.
+            // Lines are split on "\r\n".
             endPos = inputString.IndexOf("\r\n", 0);
             if (endPos == -1)  //if could not find then there is only one line in the file
             //i.e. your text file has no "enter" characters at all

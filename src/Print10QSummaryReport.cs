@@ -432,10 +432,10 @@ namespace LorviFen
                         numberTested++;
                     }
                 }
-                // Average, high and low are point totals. Each becomes a percentage of the scored
-                // question count and is truncated, not rounded. For example, 7.25 over 10
-                // questions gives "72.5", which prints as 72.
-                string av = (Convert.ToDouble(averageScore) * 100 / numberTested).ToString();
+                // Average, high and low are point totals. Each becomes a percentage of the test's
+                // total points, as in the student rows, and is truncated, not rounded. For example,
+                // 5.5 of 8 points gives "68.75", which prints as 68.
+                string av = (Convert.ToDouble(averageScore) * 100 / totalKeyPoints).ToString();
                 int ii = av.IndexOf('.');
                 if (ii != -1)
                 {
@@ -452,7 +452,7 @@ namespace LorviFen
                 e.Graphics.DrawString((listViewTableView.Items.Count - 1).ToString(), fontSubTitleBold, Brushes.Black, xText + (float)(0.78 * boxWidth), newYTopBox);
 
 
-                string score = (Convert.ToDouble(highScore) * 100 / numberTested).ToString();
+                string score = (Convert.ToDouble(highScore) * 100 / totalKeyPoints).ToString();
                 ii = score.IndexOf('.');
                 if (ii != -1)
                 {
@@ -464,7 +464,7 @@ namespace LorviFen
                 e.Graphics.DrawString("High Score:", fontSubTitleBold, Brushes.Black, xText, newYTopBox);
                 e.Graphics.DrawString(score + "%", fontSubTitleBold, Brushes.Black, xText + (float)(0.78 * boxWidth), newYTopBox);
 
-                score = (Convert.ToDouble(lowScore) * 100 / numberTested).ToString();
+                score = (Convert.ToDouble(lowScore) * 100 / totalKeyPoints).ToString();
                 ii = score.IndexOf('.');
                 if (ii != -1)
                 {

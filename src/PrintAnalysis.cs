@@ -883,13 +883,13 @@ namespace LorviFen
 						//Print discrim index here and kill decimal point
 						for (int m = (currentAnswer) - 1; m < listViewAnalysisTable.Columns.Count; m++)
 						{
-							// Drops the leading digit of the index. For example, "0.45" prints as
-							// ".45" to fit the cell.
+							// Drops a leading "0" before the point to fit the cell. For example,
+							// "0.45" prints as ".45", "-0.50" as "-.50" and "1.00" as it is.
 							string discrimIndex2 = Utilities.ConvertToTwoDecimalPlaces(discrimIndex[m], 100.0);
 							periodPos = discrimIndex2.IndexOf('.');
-							if (periodPos >= 1)
+							if (periodPos >= 1 && discrimIndex2[periodPos - 1] == '0')
 							{
-								discrimIndex2 = discrimIndex2.Substring(periodPos);
+								discrimIndex2 = discrimIndex2.Remove(periodPos - 1, 1);
 							}
 
 							float xPosAdjust = 0;

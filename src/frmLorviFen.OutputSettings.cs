@@ -283,6 +283,7 @@ namespace LorviFen
 
             FillNameList(cboBoxOutputSettings, OutputSettingsTable, "OutputSettingsName");
             cboBoxOutputSettings.SelectedIndex = cboBoxOutputSettings.Items.Count - 1;
+            RefillNameList(cboBoxTestOutputSettings, OutputSettingsTable, "OutputSettingsName");
             txtBoxNewOutputSettings.Text = "";
         }
     }

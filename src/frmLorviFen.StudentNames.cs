@@ -203,6 +203,16 @@ namespace LorviFen
         }
 
         /// <summary>
+        /// Fills a combo box again, as a row was added to its table, keeping the row picked.
+        /// </summary>
+        private static void RefillNameList(ComboBox comboBox, DataTable table, string nameColumn)
+        {
+            object selectedID = ((NamedRow)comboBox.SelectedItem).Row[0];
+            FillNameList(comboBox, table, nameColumn);
+            SelectRow(comboBox, selectedID);
+        }
+
+        /// <summary>
         /// A combo box item: the row, shown by its name.
         /// </summary>
         private class NamedRow
@@ -264,6 +274,7 @@ namespace LorviFen
 
             FillNameList(cboBoxGroups, GroupsTable, "GroupName");
             cboBoxGroups.SelectedIndex = cboBoxGroups.Items.Count - 1;
+            RefillNameList(cboBoxTestGroup, GroupsTable, "GroupName");
             txtBoxNewGroup.Text = "";
         }
 

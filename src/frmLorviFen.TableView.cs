@@ -535,10 +535,13 @@ namespace LorviFen
                 discrimIndex[q] = (upper - lower) / (double)groupSize;
             }
 
-            labelStatistics.Text = "Students: " + n + "     Average: " + averageScore + "     Median: " + medianScore +
-                "     Standard Deviation: " + standardDeviation + "     High: " + highScore + "     Low: " + lowScore +
-                "     KR-20: " + krStatistic + "\nDiscrimination Index: " +
-                string.Join("  ", discrimIndex.Select((d, q) => (q + 1) + "=" + d.ToString("0.00", CultureInfo.InvariantCulture)));
+            if (ShowSetting("TestStatistics"))
+            {
+                labelStatistics.Text = "Students: " + n + "     Average: " + averageScore + "     Median: " + medianScore +
+                    "     Standard Deviation: " + standardDeviation + "     High: " + highScore + "     Low: " + lowScore +
+                    "     KR-20: " + krStatistic + "\nDiscrimination Index: " +
+                    string.Join("  ", discrimIndex.Select((d, q) => (q + 1) + "=" + d.ToString("0.00", CultureInfo.InvariantCulture)));
+            }
         }
 
         private static string Number(double value)

@@ -101,14 +101,14 @@ namespace LorviFen
         }
 
         /// <summary>
-        /// Saves every table's changes through its adapter; false, after a message, when one
-        /// fails.
+        /// Saves every table's changes through its adapter, each table before those that refer to
+        /// it; false, after a message, when one fails.
         /// </summary>
         private bool SaveTables()
         {
-            OleDbDataAdapter[] adapters = new OleDbDataAdapter[] { oleDbDataAdapterOS, oleDbDataAdapterG, oleDbDataAdapterSG, oleDbDataAdapterSI,
+            OleDbDataAdapter[] adapters = new OleDbDataAdapter[] { oleDbDataAdapterOS, oleDbDataAdapterG, oleDbDataAdapterSI, oleDbDataAdapterSG,
                 oleDbDataAdapterEX, oleDbDataAdapterS, oleDbDataAdapterKI, oleDbDataAdapterT, oleDbDataAdapterSR, oleDbDataAdapterSIT };
-            DataTable[] tables = new DataTable[] { OutputSettingsTable, GroupsTable, StudentsGroupsTable, StudentInfoTable,
+            DataTable[] tables = new DataTable[] { OutputSettingsTable, GroupsTable, StudentInfoTable, StudentsGroupsTable,
                 ExamsTable, SectionsTable, KeyInfoTable, TestsTable, StudentResponsesTable, SingleItemsTable };
 
             try

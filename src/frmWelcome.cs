@@ -1812,9 +1812,8 @@ namespace LorviFen
                         return;
                     }
 
-                    // The extension is taken after the first dot anywhere in the path, so a dot in
-                    // a folder name makes this check fail.
-                    int part = newFileName.IndexOf(".", 0);
+                    // The extension is taken after the last dot in the path.
+                    int part = newFileName.LastIndexOf(".");
 
                     string extension = newFileName.Substring(part + 1);
 
@@ -2236,7 +2235,7 @@ namespace LorviFen
 
             // Create the new backup folder
 
-            int idx = dataBasePath.LastIndexOf('\\');
+            int idx = dataBasePath.LastIndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar });
 
             string backupFolder = dataBasePath.Substring(0, idx) + "\\Backups\\";
 

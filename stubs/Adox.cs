@@ -31,15 +31,21 @@ namespace ADOX
         public Tables Tables { get; private set; }
 
         /// <summary>
-        /// An ADODB.Connection or a connection string.
+        /// An open ADODB.Connection, or null.
         /// </summary>
         public object ActiveConnection
         {
-            get { return dataBasePath; }
             set
             {
                 ADODB.Connection connection = value as ADODB.Connection;
-                dataBasePath = connection != null ? connection.DataBasePath : (value == null ? null : JetDataSource.GetPath((string)value));
+                if (connection != null)
+                {
+                    dataBasePath = connection.DataBasePath;
+                }
+                else
+                {
+                    dataBasePath = null;
+                }
             }
         }
 
@@ -58,11 +64,18 @@ namespace ADOX
             return dataBasePath;
         }
 
-        internal int Execute(string sql)
+        /// <summary>
+        /// Runs the SQL; a table name it takes as a value is passed as the parameter @name.
+        /// </summary>
+        internal int Execute(string sql, string name = null)
         {
             using (SqliteConnection connection = JetDataSource.Connect(dataBasePath))
             using (SqliteCommand command = new SqliteCommand(sql, connection))
             {
+                if (name != null)
+                {
+                    command.Parameters.AddWithValue("@name", name);
+                }
                 object result = command.ExecuteScalar();
                 return result is long ? (int)(long)result : 0;
             }
@@ -89,7 +102,7 @@ namespace ADOX
         {
             get
             {
-                if (catalog.Execute("SELECT COUNT(*) FROM sqlite_master WHERE type = 'table' AND name = '" + Item + "'") == 0)
+                if (catalog.Execute("SELECT COUNT(*) FROM sqlite_master WHERE type = 'table' AND name = @name", (string)Item) == 0)
                 {
                     throw new ArgumentException("Item cannot be found in the collection: " + Item);
                 }
@@ -184,7 +197,7 @@ namespace ADOX
             {
                 if (table != null && table.Catalog != null)
                 {
-                    return table.Catalog.Execute("SELECT COUNT(*) FROM pragma_table_info('" + table.Name + "')");
+                    return table.Catalog.Execute("SELECT COUNT(*) FROM pragma_table_info(@name)", table.Name);
                 }
                 return Items.Count;
             }

@@ -186,7 +186,6 @@ namespace System.Data.OleDb
         public OleDbParameter(string name, OleDbType dataType, int size, string srcColumn) : this()
         {
             ParameterName = name;
-            OleDbType = dataType;
             Size = size;
             SourceColumn = srcColumn;
         }
@@ -201,7 +200,6 @@ namespace System.Data.OleDb
             Value = value;
         }
 
-        public OleDbType OleDbType { get; set; }
         public override DbType DbType { get; set; }
         public override ParameterDirection Direction { get; set; }
         public override bool IsNullable { get; set; }
@@ -269,25 +267,21 @@ namespace System.Data.OleDb
     {
         public new OleDbCommand SelectCommand
         {
-            get { return (OleDbCommand)base.SelectCommand; }
             set { base.SelectCommand = value; }
         }
 
         public new OleDbCommand InsertCommand
         {
-            get { return (OleDbCommand)base.InsertCommand; }
             set { base.InsertCommand = value; }
         }
 
         public new OleDbCommand UpdateCommand
         {
-            get { return (OleDbCommand)base.UpdateCommand; }
             set { base.UpdateCommand = value; }
         }
 
         public new OleDbCommand DeleteCommand
         {
-            get { return (OleDbCommand)base.DeleteCommand; }
             set { base.DeleteCommand = value; }
         }
     }

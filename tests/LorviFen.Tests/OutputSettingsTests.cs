@@ -28,6 +28,7 @@ namespace LorviFen.Tests
                     Ui.Find<TextBox>(form, "txtBoxOtherDelimiter").Text = ";";
                     Ui.Find<TextBox>(form, "txtBoxNewOutputSettings").Text = "Period 1 View";
                     Ui.Find<Button>(form, "btnNewOutputSettings").PerformClick();
+                    Assert.NotEqual(-1, Ui.Find<ComboBox>(form, "cboBoxTestOutputSettings").FindStringExact("Period 1 View"));
                     form.Close();
                 }, Ui.Answer("NOTE", DialogResult.OK));
 

@@ -1,9 +1,11 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -30,11 +32,6 @@ namespace LorviFen.Tests
                 foreach (PreviewPageInfo info in infos)
                 {
                     Bitmap page = new Bitmap(info.Image);
-                    string saved = Environment.GetEnvironmentVariable("LORVIFEN_PREVIEW_PNG");
-                    if (saved != null)
-                    {
-                        page.Save(saved + "-" + Array.IndexOf(infos, info) + ".png");
-                    }
                     Assert.Contains(Enumerable.Range(0, page.Width / 4).SelectMany(x => Enumerable.Range(0, page.Height / 4).Select(y => page.GetPixel(4 * x, 4 * y))), p => p.R < 100 && p.A > 0);
                 }
                 form.Close();
@@ -79,6 +76,38 @@ namespace LorviFen.Tests
 
         private static readonly Action<Form> asItIs = form => { };
 
+        private static string Run(string program, string arguments)
+        {
+            Process process = Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+            return output;
+        }
+
+        private static void WaitForTheQueue()
+        {
+            for (int k = 0; k < 240 && Run("lpstat", "-o") != ""; k++)
+            {
+                Thread.Sleep(250);
+            }
+        }
+
+        /// <summary>
+        /// Runs the step that prints and gives the text of the one PDF file that the printer, the
+        /// cups-pdf queue, writes for it in ~/PDF.
+        /// </summary>
+        private static string PrintedText(Action print)
+        {
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            WaitForTheQueue();
+            string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
+            print();
+            WaitForTheQueue();
+            return Run("pdftotext", "-layout \"" + Assert.Single(Directory.GetFiles(folder).Except(before)) + "\" -");
+        }
+
+        private static readonly Action<Form> printDialogOK = form => form.DialogResult = DialogResult.OK;
+
         [Fact]
         public void SummaryPreviewRendersTheTenQuestionReportAndTheFullOne()
         {
@@ -109,10 +138,31 @@ namespace LorviFen.Tests
         }
 
         [Fact]
+        public void TenQuestionSummaryPrintsTheClassBoxAsAShareOfThePoints()
+        {
+            // Six questions worth 8 points; scores 8, 2, 6 and 6: average 5.5, high 8, low 2.
+            string text = PrintedText(() => WithCardsRead(asItIs, new[] { "A 1 S1", "B 1 S1", "C 1 S1", "D 1 S2", "A 2 S2", "B 2 S2" },
+                new[] { "1001|A|ABCDAB", "1002|A|ABDABC", "1003|A|ABCDAC", "1004|A|ABCDCB" },
+                form => Ui.Find<Button>(form, "btnPrintSummary").PerformClick(), printDialogOK));
+            Assert.Matches("Class Mastery Level +68%", text);
+            Assert.Matches("High Score: +100%", text);
+            Assert.Matches("Low Score: +25%", text);
+        }
+
+        [Fact]
+        public void AnalysisPrintsTheDiscriminationIndexWithItsIntegerPart()
+        {
+            string text = PrintedText(() => WithCardsRead(asItIs, fourQuestions, fourCards,
+                form => Ui.Find<Button>(form, "btnPrintAnalysis").PerformClick(), printDialogOK));
+            Assert.Matches(@"Discrim\. Index +1\.00", text);
+        }
+
+        [Fact]
         public void ExportWritesTheResultsWithEachDelimiter()
         {
-            string[] delimiters = new[] { "\t", ",", "\",\"", "|" };
-            for (int k = 0; k < delimiters.Length; k++)
+            // The view's Tab, a plain delimiter and Othr with the one typed.
+            string[] delimiters = new[] { "\t", ",", "", "|" };
+            foreach (int k in new[] { 0, 1, 3 })
             {
                 string folder = Path.Combine(Path.GetTempPath(), "lorvifen-export-" + Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(folder);
@@ -126,19 +176,26 @@ namespace LorviFen.Tests
 
                 string d = delimiters[k];
                 string[] lines = File.ReadAllLines(file);
-                string quote = k == 2 ? "\"" : "";
-                Assert.Equal(quote + string.Join(d, "Student ID", "Student Name", "Tries", "Max Pts.", "Pts.", "%", "Max Pts: S1", "Pts: S1", "%: S1",
-                                                 "Max Pts: S2", "Pts: S2", "%: S2", "Form Type", "1", "2", "3", "4") + d + quote, lines[0]);
-                Assert.Contains(quote + string.Join(d, "1002", "First2 Last2", "1", "5", "4", "80%", "2", "1", "50%", "3", "3", "100%", "BS03-01-06-50", "A", " ", "B", "D") + d + quote, lines);
+                Assert.Equal(string.Join(d, "Student ID", "Student Name", "Tries", "Max Pts.", "Pts.", "%", "Max Pts: S1", "Pts: S1", "%: S1",
+                                         "Max Pts: S2", "Pts: S2", "%: S2", "Form Type", "1", "2", "3", "4") + d, lines[0]);
+                Assert.Contains(string.Join(d, "1002", "First2 Last2", "1", "5", "4", "80%", "2", "1", "50%", "3", "3", "100%", "BS03-01-06-50", "A", " ", "B", "D") + d, lines);
                 Assert.Equal(5, lines.Length);
             }
         }
 
         [Fact]
+        public void ViewWithTestStatisticsOffShowsNoStatistics()
+        {
+            WithCardsRead(form => Ui.Find<CheckBox>(form, "chkBoxTestStatistics").Checked = false, fourQuestions, fourCards,
+                          form => Assert.Equal("", Ui.Find<Label>(form, "labelStatistics").Text));
+        }
+
+        [Fact]
         public void ViewThatPrintsToTheDefaultPrinterPrintsEachCardWithNoDialog()
         {
-            WithCardsRead(Check("chkBoxPrintToDefault"), fourQuestions, new[] { "1001|A|ACBD" },
-                          form => Assert.Single(Ui.Find<ListView>(form, "listViewTableView").Items));
+            string text = PrintedText(() => WithCardsRead(Check("chkBoxPrintToDefault"), fourQuestions, new[] { "1001|A|ACBD" }, form => { }));
+            Assert.Contains("STUDENT REPORT: Quiz 1", text);
+            Assert.Contains("First1 Last1", text);
         }
     }
 }

@@ -42,6 +42,7 @@ namespace LorviFen.Tests
                 {
                     Ui.Find<Button>(form, "btnReadStudentsFile").PerformClick();
                     Assert.Equal(new[] { "1001 Smith Ann", "1002 Jones Bob", "1003 Brown Cy" }, Rows(names));
+                    Assert.NotEqual(-1, Ui.Find<ComboBox>(form, "cboBoxTestGroup").FindStringExact("Period 1"));
                     names.Items[1].Selected = true;
                     Ui.Find<Button>(form, "btnRemoveStudents").PerformClick();
                 }, Ui.PickFile(Path.Combine(folder, "period1.txt")));
@@ -76,6 +77,30 @@ namespace LorviFen.Tests
                     Assert.Equal(new[] { "2001 Lee Dee", "2002 Kim Ed" }, Rows(names));
                 },
                 Ui.Answer("ERROR", DialogResult.OK), Ui.Answer("ERROR", DialogResult.OK), Ui.Answer("ERROR", DialogResult.OK));
+            });
+        }
+
+        [Fact]
+        public void StudentRefusedOnSaveLeavesTheGroupWithNoLinkToIt()
+        {
+            Ui.Run(() =>
+            {
+                Ui.NewFolder();
+                frmWelcome welcome = new frmWelcome("");
+
+                OnNewGroup(welcome, "Period 6", (form, names) =>
+                {
+                    Clipboard.SetText("6001\tAbcdefghijklmnopqrstuvwxy\tAnn");
+                    Ui.Find<Button>(form, "btnPasteStudents").PerformClick();
+                }, Ui.Answer("ERROR", DialogResult.OK), Ui.Answer("QUESTION", DialogResult.No));
+
+                Ui.WithDialogs(() => Ui.Click(new frmWelcome(""), "menuIStudentNames"), form =>
+                {
+                    ComboBox groups = Ui.Find<ComboBox>(form, "cboBoxGroups");
+                    groups.SelectedIndex = groups.FindStringExact("Period 6");
+                    Assert.Empty(Ui.Find<ListView>(form, "listViewStudentNames").Items);
+                    form.Close();
+                });
             });
         }
 
@@ -121,6 +146,12 @@ namespace LorviFen.Tests
 
                 Assert.Equal(new[] { "4001\tSmith\tAnn", "4002\tJones\tBob" }, File.ReadAllLines(file));
                 Assert.Equal(folder, frmWelcome.savedExportDirectory);
+
+                OnNewGroup(welcome, "Period 5", (form, names) =>
+                {
+                    Ui.Find<Button>(form, "btnReadStudentsFile").PerformClick();
+                    Assert.Equal(new[] { "4001 Smith Ann", "4002 Jones Bob" }, Rows(names));
+                }, Ui.PickFile(file));
             });
         }
     }

@@ -70,7 +70,7 @@ namespace LorviFen.Tests
 
                 Ui.WithDialogs(() => Ui.Click(welcome, "menuIAbout"), form =>
                 {
-                    Assert.Contains("1.17", Ui.Find<Label>(form, "labelVersion").Text);
+                    Assert.Equal("Version 1.17", Ui.Find<Label>(form, "labelVersion").Text);
                     Ui.Find<Button>(form, "btnOK").PerformClick();
                 });
             });
@@ -133,7 +133,10 @@ namespace LorviFen.Tests
         {
             Ui.Run(() =>
             {
-                string folder = Ui.NewFolder();
+                // A dot in the folder's path is not taken for the file's extension.
+                string folder = Path.Combine(Ui.NewFolder(), "data.v2");
+                Directory.CreateDirectory(folder);
+                Directory.SetCurrentDirectory(folder);
                 frmWelcome welcome = new frmWelcome("");
                 string archive = null;
 
@@ -162,6 +165,11 @@ namespace LorviFen.Tests
                 Ui.WithDialogs(() => Ui.Click(welcome, "menuILoadData"),
                                Ui.Answer("QUESTION", DialogResult.Yes), Ui.Answer("QUESTION", DialogResult.Yes), Ui.PickFile(archive));
                 Assert.False(File.Exists(archive));
+
+                // The path the file dialog gave is backed up on close.
+                welcome.Show();
+                welcome.Close();
+                Assert.Single(Directory.GetFiles(Path.Combine(folder, "Backups")));
                 Assert.Equal(0, Data(new frmWelcome("")).Tests.Rows.Count);
             });
         }
