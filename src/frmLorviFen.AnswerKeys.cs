@@ -382,10 +382,11 @@ namespace LorviFen
 
             testTypeNumCurrent = cboBoxTestForm.SelectedIndex;
             listViewAnswers.Items.Clear();
+            string[][] key = FormKey(testTypeNumCurrent);
 
-            for (int q = 0; q < answerKey.GetLength(1) && answerKey[testTypeNumCurrent, q] != null; q++)
+            for (int q = 0; q < key.Length; q++)
             {
-                string[] pieces = answerKey[testTypeNumCurrent, q].Split('^');
+                string[] pieces = key[q];
                 ListViewItem item = new ListViewItem(new string[] { (q + 1).ToString(), pieces[1], pieces[2], pieces[3] });
                 item.Tag = Convert.ToInt32(pieces[0]);
                 listViewAnswers.Items.Add(item);
@@ -427,15 +428,17 @@ namespace LorviFen
             addKeyItem = new frmAddKeyItem(sender == btnEditKey ? "EDIT" : "ADD", listViewAnswers, CurrentExamID, SectionsTable,
                                            testTypeNumCurrent, answerKey, labelTotalPts, (Button)sender,
                                            formTypeQuestions[cboBoxFormType.SelectedIndex].ToString());
-            addKeyItem.FormClosed += (s, a) =>
-            {
-                btnAddKey.Enabled = true;
-                btnEditKey.Enabled = true;
-                ShowTotalPoints();
-            };
+            addKeyItem.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.addKeyItem_FormClosed);
             btnAddKey.Enabled = false;
             btnEditKey.Enabled = false;
             addKeyItem.Show();
+        }
+
+        private void addKeyItem_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            btnAddKey.Enabled = true;
+            btnEditKey.Enabled = true;
+            ShowTotalPoints();
         }
 
         /// <summary>
@@ -511,21 +514,20 @@ namespace LorviFen
                 Dictionary<string, double> formSections = new Dictionary<string, double>();
                 double formTotal = 0;
 
-                for (int q = 0; q < answerKey.GetLength(1) && answerKey[form, q] != null; q++)
+                foreach (string[] pieces in FormKey(form))
                 {
-                    string[] pieces = answerKey[form, q].Split('^');
                     double points = Points(pieces);
                     formTotal += points;
-                    if (pieces[3] != "")
-                    {
-                        formSections[pieces[3]] = (formSections.ContainsKey(pieces[3]) ? formSections[pieces[3]] : 0) + points;
-                    }
+                    AddSectionPoints(formSections, pieces[3], points);
                 }
 
                 totalScore = Math.Max(totalScore, formTotal);
                 foreach (KeyValuePair<string, double> section in formSections)
                 {
-                    sectionPoints[section.Key] = Math.Max(section.Value, sectionPoints.ContainsKey(section.Key) ? sectionPoints[section.Key] : 0);
+                    if (sectionPoints.ContainsKey(section.Key) == false || sectionPoints[section.Key] < section.Value)
+                    {
+                        sectionPoints[section.Key] = section.Value;
+                    }
                 }
             }
 
@@ -543,9 +545,10 @@ namespace LorviFen
 
             for (int form = 0; form < testForms.Length; form++)
             {
-                for (int q = 0; q < answerKey.GetLength(1) && answerKey[form, q] != null; q++)
+                string[][] key = FormKey(form);
+                for (int q = 0; q < key.Length; q++)
                 {
-                    string[] pieces = answerKey[form, q].Split('^');
+                    string[] pieces = key[q];
                     string answer = pieces[1].Replace(",", "");
 
                     DataRow keyRow = KeyInfoTable.NewRow();
@@ -582,7 +585,6 @@ namespace LorviFen
 
             if (SaveTables())
             {
-                selectedTestName = testName;
                 LoadTest(testName);
             }
         }

@@ -248,7 +248,13 @@ namespace LorviFen
 
             settings["TriesBeforeShowWrong"] = (int)numUpDownTriesBeforeShowWrong.Value;
             settings["TriesBeforeShowKey"] = (int)numUpDownTriesBeforeShowKey.Value;
-            settings["ExportDelimiter"] = delimiters[Array.FindIndex(radioBtnDelimiters, r => r.Checked)];
+            for (int k = 0; k < radioBtnDelimiters.Length; k++)
+            {
+                if (radioBtnDelimiters[k].Checked)
+                {
+                    settings["ExportDelimiter"] = delimiters[k];
+                }
+            }
             settings["OtherDelimiter"] = txtBoxOtherDelimiter.Text;
             settings["ViewType"] = radioBtnFormView.Checked ? "Form" : "Tabl";
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace LorviFen
@@ -34,7 +33,9 @@ namespace LorviFen
             Button[] buttons = new Button[] { btnPreviewSummary, btnPrintSummary, btnPreviewStudent, btnPrintStudent, btnPreviewAnalysis, btnPrintAnalysis, btnExportResults };
             string[] names = new string[] { "btnPreviewSummary", "btnPrintSummary", "btnPreviewStudent", "btnPrintStudent", "btnPreviewAnalysis", "btnPrintAnalysis", "btnExportResults" };
             string[] texts = new string[] { "Preview Summary", "Print Summary", "Preview Student", "Print Student", "Preview Analysis", "Print Analysis", "Export Results" };
-            EventHandler[] handlers = new EventHandler[] { btnSummary_Click, btnSummary_Click, btnStudent_Click, btnStudent_Click, btnAnalysis_Click, btnAnalysis_Click, btnExportResults_Click };
+            EventHandler[] handlers = new EventHandler[] { new System.EventHandler(this.btnSummary_Click), new System.EventHandler(this.btnSummary_Click),
+                new System.EventHandler(this.btnStudent_Click), new System.EventHandler(this.btnStudent_Click), new System.EventHandler(this.btnAnalysis_Click),
+                new System.EventHandler(this.btnAnalysis_Click), new System.EventHandler(this.btnExportResults_Click) };
             for (int k = 0; k < buttons.Length; k++)
             {
                 buttons[k].Location = new System.Drawing.Point(830, 50 + 34 * k);
@@ -44,7 +45,6 @@ namespace LorviFen
                 buttons[k].Click += handlers[k];
                 this.tabPageTableView.Controls.Add(buttons[k]);
             }
-            this.listViewTableView.Size = new System.Drawing.Size(800, 330);
         }
 
         /// <summary>
@@ -133,42 +133,49 @@ namespace LorviFen
             classMastery = classMastery.Split('.')[0] + "%";
             ListView key = ReportKey(0);
 
-            if (key.Items.Count <= 10)
-            {
-                Print10QSummaryReport report = new Print10QSummaryReport(printDoc, pgSettings, ReportFont(), testName, classMastery, masteryLevel,
-                    listViewAnalysisTable, 0, ReportNames(), totalKeyPoints, studentTestScores, studentAnswers, key, ReportTable(true),
-                    averageScore, highScore, lowScore, (string)currentExam["FormType"]);
-                RunReport(sender == btnPreviewSummary, report.DoMyPrintPreview, () => report.PrintIt(true));
-            }
-            else
-            {
-                PrintSummaryReport report = new PrintSummaryReport(printDoc, pgSettings, ReportFont(), testName, classMastery, masteryLevel,
-                    ShowSetting("StudentID"), ShowSetting("StudentName"), ShowSetting("TotalScoreMaxPoints"), ShowSetting("TotalScorePoints"),
-                    ShowSetting("TotalScorePercent"), ShowSetting("MasteryLevel"), ShowSetting("ClassMastery"), ShowSetting("SectionScoreMaxPoints"),
-                    ShowSetting("SectionScorePoints"), ShowSetting("SectionScorePercent"), ShowSetting("StudentResponses"), ShowSetting("StudentAttempts"),
-                    ShowSetting("ItemAnalysis"), listViewAnalysisTable, 0, ReportNames(), sectionsInTest, sectionKeyList, studentSectionScores,
-                    studentTries, totalKeyPoints, studentTestScores, studentAnswers, key, FormKey(1).Length != 0, ReportTable(false));
-                RunReport(sender == btnPreviewSummary, report.DoMyPrintPreview, () => report.PrintIt(true));
-            }
-        }
-
-        private static void RunReport(bool preview, Action previewIt, Action printIt)
-        {
             try
             {
-                if (preview)
+                if (key.Items.Count <= 10)
                 {
-                    previewIt();
+                    Print10QSummaryReport report = new Print10QSummaryReport(printDoc, pgSettings, ReportFont(), testName, classMastery, masteryLevel,
+                        listViewAnalysisTable, 0, ReportNames(), totalKeyPoints, studentTestScores, studentAnswers, key, ReportTable(true),
+                        averageScore, highScore, lowScore, (string)currentExam["FormType"]);
+                    if (sender == btnPreviewSummary)
+                    {
+                        report.DoMyPrintPreview();
+                    }
+                    else
+                    {
+                        report.PrintIt(true);
+                    }
                 }
                 else
                 {
-                    printIt();
+                    PrintSummaryReport report = new PrintSummaryReport(printDoc, pgSettings, ReportFont(), testName, classMastery, masteryLevel,
+                        ShowSetting("StudentID"), ShowSetting("StudentName"), ShowSetting("TotalScoreMaxPoints"), ShowSetting("TotalScorePoints"),
+                        ShowSetting("TotalScorePercent"), ShowSetting("MasteryLevel"), ShowSetting("ClassMastery"), ShowSetting("SectionScoreMaxPoints"),
+                        ShowSetting("SectionScorePoints"), ShowSetting("SectionScorePercent"), ShowSetting("StudentResponses"), ShowSetting("StudentAttempts"),
+                        ShowSetting("ItemAnalysis"), listViewAnalysisTable, 0, ReportNames(), sectionsInTest, sectionKeyList, studentSectionScores,
+                        studentTries, totalKeyPoints, studentTestScores, studentAnswers, key, FormKey(1).Length != 0, ReportTable(false));
+                    if (sender == btnPreviewSummary)
+                    {
+                        report.DoMyPrintPreview();
+                    }
+                    else
+                    {
+                        report.PrintIt(true);
+                    }
                 }
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Could not print the report: " + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ShowPrintError(ex);
             }
+        }
+
+        private static void ShowPrintError(Exception ex)
+        {
+            MessageBox.Show("Could not print the report: " + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         private void btnStudent_Click(object sender, EventArgs e)
@@ -191,26 +198,54 @@ namespace LorviFen
             DataRow student = StudentInfoTable.Select("StudentInfoID = " + response["StudentInfoID"])[0];
             string id = row.Text;
             PrintDocument printDoc = NewPrintDocument("Student " + id);
-            object[] arguments = new object[] { printDoc, new PageSettings(), ReportFont(), (string)currentTest["TestName"], id,
-                student["StudentFirstName"] + " " + student["StudentLastName"], totalKeyPoints, studentTestScores[id],
-                Utilities.ConvertToTwoDecimalPlaces(studentTestScores[id], totalKeyPoints), (string)currentExam["MasteryLevel"], studentTries[id],
-                studentSectionScores[id], sectionKeyList, sectionsInTest, studentAnswers,
-                ReportKey(Math.Max(Array.IndexOf(testForms, (string)response["TestForm"]), 0)),
-                ShowSetting("StudentID"), ShowSetting("StudentName"), ShowSetting("TotalScoreMaxPoints"), ShowSetting("TotalScorePoints"),
-                ShowSetting("TotalScorePercent"), ShowSetting("MasteryLevel"), ShowSetting("SectionScoreMaxPoints"), ShowSetting("SectionScorePoints"),
-                ShowSetting("SectionScorePercent"), ShowSetting("StudentResponses"), ShowSetting("CorrectAnswers"), ShowSetting("StudentAttempts"),
-                ShowSetting("PrintToDefault"), ShowSetting("PrintToCard"), TestOutputSettings["TriesBeforeShowWrong"].ToString(),
-                TestOutputSettings["TriesBeforeShowKey"].ToString(), 0F };
+            string testName = (string)currentTest["TestName"];
+            string studentName = student["StudentFirstName"] + " " + student["StudentLastName"];
+            string percent = Utilities.ConvertToTwoDecimalPlaces(studentTestScores[id], totalKeyPoints);
+            string masteryLevel = (string)currentExam["MasteryLevel"];
+            ListView key = ReportKey(Math.Max(Array.IndexOf(testForms, (string)response["TestForm"]), 0));
+            string triesBeforeShowWrong = TestOutputSettings["TriesBeforeShowWrong"].ToString();
+            string triesBeforeShowKey = TestOutputSettings["TriesBeforeShowKey"].ToString();
 
-            if (ShowSetting("PrintToCard"))
+            try
             {
-                PrintStudentCardReport report = (PrintStudentCardReport)Activator.CreateInstance(typeof(PrintStudentCardReport), arguments);
-                RunReport(preview, report.DoMyPrintPreview, () => report.PrintIt(showPrintDialog));
+                if (ShowSetting("PrintToCard"))
+                {
+                    PrintStudentCardReport report = new PrintStudentCardReport(printDoc, new PageSettings(), ReportFont(), testName, id, studentName,
+                        totalKeyPoints, studentTestScores[id], percent, masteryLevel, studentTries[id], studentSectionScores[id], sectionKeyList,
+                        sectionsInTest, studentAnswers, key, ShowSetting("StudentID"), ShowSetting("StudentName"), ShowSetting("TotalScoreMaxPoints"),
+                        ShowSetting("TotalScorePoints"), ShowSetting("TotalScorePercent"), ShowSetting("MasteryLevel"), ShowSetting("SectionScoreMaxPoints"),
+                        ShowSetting("SectionScorePoints"), ShowSetting("SectionScorePercent"), ShowSetting("StudentResponses"), ShowSetting("CorrectAnswers"),
+                        ShowSetting("StudentAttempts"), ShowSetting("PrintToDefault"), ShowSetting("PrintToCard"), triesBeforeShowWrong, triesBeforeShowKey, 0F);
+                    if (preview)
+                    {
+                        report.DoMyPrintPreview();
+                    }
+                    else
+                    {
+                        report.PrintIt(showPrintDialog);
+                    }
+                }
+                else
+                {
+                    PrintStudentReport report = new PrintStudentReport(printDoc, new PageSettings(), ReportFont(), testName, id, studentName,
+                        totalKeyPoints, studentTestScores[id], percent, masteryLevel, studentTries[id], studentSectionScores[id], sectionKeyList,
+                        sectionsInTest, studentAnswers, key, ShowSetting("StudentID"), ShowSetting("StudentName"), ShowSetting("TotalScoreMaxPoints"),
+                        ShowSetting("TotalScorePoints"), ShowSetting("TotalScorePercent"), ShowSetting("MasteryLevel"), ShowSetting("SectionScoreMaxPoints"),
+                        ShowSetting("SectionScorePoints"), ShowSetting("SectionScorePercent"), ShowSetting("StudentResponses"), ShowSetting("CorrectAnswers"),
+                        ShowSetting("StudentAttempts"), ShowSetting("PrintToDefault"), ShowSetting("PrintToCard"), triesBeforeShowWrong, triesBeforeShowKey, 0F);
+                    if (preview)
+                    {
+                        report.DoMyPrintPreview();
+                    }
+                    else
+                    {
+                        report.PrintIt(showPrintDialog);
+                    }
+                }
             }
-            else
+            catch (Exception ex)
             {
-                PrintStudentReport report = (PrintStudentReport)Activator.CreateInstance(typeof(PrintStudentReport), arguments);
-                RunReport(preview, report.DoMyPrintPreview, () => report.PrintIt(showPrintDialog));
+                ShowPrintError(ex);
             }
         }
 
@@ -234,14 +269,35 @@ namespace LorviFen
             foreach (double score in studentTestScores.Values)
             {
                 int bar = lowestBar + (int)Math.Floor((score - lowestBar) / barWidthInt) * barWidthInt;
-                nScoresInBarChart[bar] = (nScoresInBarChart.ContainsKey(bar) ? nScoresInBarChart[bar] : 0) + 1;
+                if (nScoresInBarChart.ContainsKey(bar))
+                {
+                    nScoresInBarChart[bar]++;
+                }
+                else
+                {
+                    nScoresInBarChart[bar] = 1;
+                }
             }
 
             PrintAnalysis report = new PrintAnalysis(NewPrintDocument("Analysis " + currentTest["TestName"]), new PageSettings(), ReportFont(), 0,
                 (string)currentTest["TestName"], averageScore, medianScore, standardDeviation, highScore, lowScore, studentAnswers.Count,
                 krStatistic, discrimIndex, barWidthInt, averageScoreInt, nScoresInBarChart, totalKeyPoints,
                 ShowSetting("FreqDistChart"), ShowSetting("ItemAnalysis"), studentAnswers, ReportNames(), listViewAnalysisTable);
-            RunReport(sender == btnPreviewAnalysis, report.DoMyPrintPreview, report.PrintIt);
+            try
+            {
+                if (sender == btnPreviewAnalysis)
+                {
+                    report.DoMyPrintPreview();
+                }
+                else
+                {
+                    report.PrintIt();
+                }
+            }
+            catch (Exception ex)
+            {
+                ShowPrintError(ex);
+            }
         }
 
         /// <summary>
@@ -255,7 +311,14 @@ namespace LorviFen
             }
 
             string delimiter = (string)TestOutputSettings["ExportDelimiter"];
-            delimiter = delimiter == "Tab" ? "\t" : delimiter == "Othr" ? (string)TestOutputSettings["OtherDelimiter"] : delimiter;
+            if (delimiter == "Tab")
+            {
+                delimiter = "\t";
+            }
+            else if (delimiter == "Othr")
+            {
+                delimiter = (string)TestOutputSettings["OtherDelimiter"];
+            }
 
             WriteToFile writeToFile = new WriteToFile(frmWelcome.savedExportDirectory, new SaveFileDialog());
             writeToFile.WriteStudentAnswersToFile(delimiter, ShowSetting("StudentID"), ShowSetting("StudentName"), ShowSetting("TotalScoreMaxPoints"),

@@ -311,21 +311,31 @@ namespace LorviFen
 
             for (int i = 0; i < studentIDs.Count; i++)
             {
-                DataRow student = StudentInfoTable.NewRow();
-                student["StudentInfoID"] = dbIDMaxValues.GetNextID("StudentInfo");
-                student["StudentID"] = studentIDs[i];
-                student["StudentLastName"] = pasteInStudents.GetStudentLastNames()[i];
-                student["StudentFirstName"] = pasteInStudents.GetStudentFirstNames()[i];
-                StudentInfoTable.Rows.Add(student);
-
-                DataRow link = StudentsGroupsTable.NewRow();
-                link["StudentsGroupsID"] = dbIDMaxValues.GetNextID("StudentsGroups");
-                link["StudentInfoID"] = student["StudentInfoID"];
-                link["GroupID"] = SelectedGroupID;
-                StudentsGroupsTable.Rows.Add(link);
+                AddStudentToGroup(dbIDMaxValues, (string)studentIDs[i], (string)pasteInStudents.GetStudentLastNames()[i],
+                                  (string)pasteInStudents.GetStudentFirstNames()[i], SelectedGroupID);
             }
 
             cboBoxGroups_SelectedIndexChanged(sender, e);
+        }
+
+        /// <summary>
+        /// A new StudentInfo row, joined to the group by a new StudentsGroups row.
+        /// </summary>
+        private DataRow AddStudentToGroup(DBIDMaxValues dbIDMaxValues, string studentID, string lastName, string firstName, object groupID)
+        {
+            DataRow student = StudentInfoTable.NewRow();
+            student["StudentInfoID"] = dbIDMaxValues.GetNextID("StudentInfo");
+            student["StudentID"] = studentID;
+            student["StudentLastName"] = lastName;
+            student["StudentFirstName"] = firstName;
+            StudentInfoTable.Rows.Add(student);
+
+            DataRow link = StudentsGroupsTable.NewRow();
+            link["StudentsGroupsID"] = dbIDMaxValues.GetNextID("StudentsGroups");
+            link["StudentInfoID"] = student["StudentInfoID"];
+            link["GroupID"] = groupID;
+            StudentsGroupsTable.Rows.Add(link);
+            return student;
         }
 
         /// <summary>

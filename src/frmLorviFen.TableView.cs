@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace LorviFen
@@ -78,7 +77,7 @@ namespace LorviFen
             this.listViewTableView.HideSelection = false;
             this.listViewTableView.Location = new System.Drawing.Point(20, 50);
             this.listViewTableView.Name = "listViewTableView";
-            this.listViewTableView.Size = new System.Drawing.Size(960, 330);
+            this.listViewTableView.Size = new System.Drawing.Size(800, 330);
             this.listViewTableView.View = System.Windows.Forms.View.Details;
             this.listViewTableView.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.listView_ColumnClick);
             // 
@@ -169,7 +168,11 @@ namespace LorviFen
 
         private static double Points(string[] question)
         {
-            return question[2] == "" ? 0 : Convert.ToDouble(question[2]);
+            if (question[2] == "")
+            {
+                return 0;
+            }
+            return Convert.ToDouble(question[2]);
         }
 
         /// <summary>
@@ -177,7 +180,27 @@ namespace LorviFen
         /// </summary>
         private static bool IsCorrect(string[] question, char mark)
         {
-            return Char.IsLetter(mark) && question[1].Split(',').Contains(mark.ToString());
+            return Char.IsLetter(mark) && Array.IndexOf(question[1].Split(','), mark.ToString()) >= 0;
+        }
+
+        /// <summary>
+        /// Adds a question's points to its section's sum; a question of no section adds to none.
+        /// </summary>
+        private static void AddSectionPoints(Dictionary<string, double> sections, string section, double points)
+        {
+            if (section == "")
+            {
+                return;
+            }
+
+            if (sections.ContainsKey(section))
+            {
+                sections[section] += points;
+            }
+            else
+            {
+                sections[section] = points;
+            }
         }
 
         /// <summary>
@@ -191,17 +214,23 @@ namespace LorviFen
 
             for (int q = 0; q < key.Length; q++)
             {
-                double points = q < answers.Length && IsCorrect(key[q], answers[q]) ? Points(key[q]) : 0;
-                total += points;
-                if (key[q][3] != "")
+                double points = 0;
+                if (q < answers.Length && IsCorrect(key[q], answers[q]))
                 {
-                    sections[key[q][3]] = (sections.ContainsKey(key[q][3]) ? sections[key[q][3]] : 0) + points;
+                    points = Points(key[q]);
                 }
+                total += points;
+                AddSectionPoints(sections, key[q][3], points);
             }
 
             foreach (string section in sectionsInTest)
             {
-                sectionScores.Add(section + "^" + (sections.ContainsKey(section) ? sections[section] : 0));
+                double points = 0;
+                if (sections.ContainsKey(section))
+                {
+                    points = sections[section];
+                }
+                sectionScores.Add(section + "^" + points);
             }
             return total;
         }
@@ -223,7 +252,11 @@ namespace LorviFen
             while ((card = reader.ReadCard(scannerWaitTime)) != null)
             {
                 int form = Array.IndexOf(testForms, card.TestForm);
-                int questions = form < 0 ? 0 : FormKey(form).Length;
+                int questions = 0;
+                if (form >= 0)
+                {
+                    questions = FormKey(form).Length;
+                }
                 if (questions == 0)
                 {
                     MessageBox.Show("The card of student " + card.StudentID + " is of test form " + card.TestForm + ", which this test has no key for.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -241,18 +274,7 @@ namespace LorviFen
 
                 if (student == null)
                 {
-                    student = StudentInfoTable.NewRow();
-                    student["StudentInfoID"] = dbIDMaxValues.GetNextID("StudentInfo");
-                    student["StudentID"] = card.StudentID;
-                    student["StudentLastName"] = "";
-                    student["StudentFirstName"] = "";
-                    StudentInfoTable.Rows.Add(student);
-
-                    DataRow link = StudentsGroupsTable.NewRow();
-                    link["StudentsGroupsID"] = dbIDMaxValues.GetNextID("StudentsGroups");
-                    link["StudentInfoID"] = student["StudentInfoID"];
-                    link["GroupID"] = currentTest["GroupID"];
-                    StudentsGroupsTable.Rows.Add(link);
+                    student = AddStudentToGroup(dbIDMaxValues, card.StudentID, "", "", currentTest["GroupID"]);
                 }
 
                 string answers = card.Marks.PadRight(questions).Substring(0, questions);
@@ -283,7 +305,13 @@ namespace LorviFen
                 // The view may print each student's report as the card is read, with no dialog.
                 if (ShowSetting("PrintToDefault") || ShowSetting("PrintToCard"))
                 {
-                    PrintStudent(listViewTableView.Items.Cast<ListViewItem>().First(i => i.Text == card.StudentID), false, false);
+                    foreach (ListViewItem row in listViewTableView.Items)
+                    {
+                        if (row.Text == card.StudentID)
+                        {
+                            PrintStudent(row, false, false);
+                        }
+                    }
                 }
             }
         }
@@ -323,9 +351,13 @@ namespace LorviFen
                 }
             }
 
+            if (wrong == "")
+            {
+                wrong = " none";
+            }
             if (attempt >= (int)TestOutputSettings["TriesBeforeShowWrong"])
             {
-                result += "\nWrong:" + (wrong == "" ? " none" : wrong);
+                result += "\nWrong:" + wrong;
             }
             if (attempt >= (int)TestOutputSettings["TriesBeforeShowKey"])
             {
@@ -380,22 +412,57 @@ namespace LorviFen
                 latest[(int)response["StudentInfoID"]] = response;
             }
 
-            List<string> columns = new List<string> { "Student ID" };
-            if (ShowSetting("StudentName")) columns.Add("Name");
-            if (ShowSetting("StudentAttempts")) columns.Add("Attempts");
-            if (ShowSetting("TotalScoreMaxPoints")) columns.Add("Max");
-            if (ShowSetting("TotalScorePoints")) columns.Add("Points");
-            if (ShowSetting("TotalScorePercent")) columns.Add("%");
+            List<string> columns = new List<string>();
+            columns.Add("Student ID");
+            if (ShowSetting("StudentName"))
+            {
+                columns.Add("Name");
+            }
+            if (ShowSetting("StudentAttempts"))
+            {
+                columns.Add("Attempts");
+            }
+            if (ShowSetting("TotalScoreMaxPoints"))
+            {
+                columns.Add("Max");
+            }
+            if (ShowSetting("TotalScorePoints"))
+            {
+                columns.Add("Points");
+            }
+            if (ShowSetting("TotalScorePercent"))
+            {
+                columns.Add("%");
+            }
             foreach (string section in sectionsInTest)
             {
-                if (ShowSetting("SectionScoreMaxPoints")) columns.Add(section + " Max");
-                if (ShowSetting("SectionScorePoints")) columns.Add(section + " Pts");
-                if (ShowSetting("SectionScorePercent")) columns.Add(section + " %");
+                if (ShowSetting("SectionScoreMaxPoints"))
+                {
+                    columns.Add(section + " Max");
+                }
+                if (ShowSetting("SectionScorePoints"))
+                {
+                    columns.Add(section + " Pts");
+                }
+                if (ShowSetting("SectionScorePercent"))
+                {
+                    columns.Add(section + " %");
+                }
             }
-            if (ShowSetting("StudentResponses")) columns.Add("Responses");
+            if (ShowSetting("StudentResponses"))
+            {
+                columns.Add("Responses");
+            }
             foreach (string column in columns)
             {
-                listViewTableView.Columns.Add(column, column == "Responses" ? 300 : 90);
+                if (column == "Responses")
+                {
+                    listViewTableView.Columns.Add(column, 300);
+                }
+                else
+                {
+                    listViewTableView.Columns.Add(column, 90);
+                }
                 cboBoxSearchTableColumn.Items.Add(column);
             }
             cboBoxSearchTableColumn.SelectedIndex = 0;
@@ -414,20 +481,47 @@ namespace LorviFen
                 studentSectionScores[id] = sectionScores;
 
                 ListViewItem item = new ListViewItem(id);
-                if (ShowSetting("StudentName")) item.SubItems.Add(student["StudentFirstName"] + " " + student["StudentLastName"]);
-                if (ShowSetting("StudentAttempts")) item.SubItems.Add(response["Attempt"].ToString());
-                if (ShowSetting("TotalScoreMaxPoints")) item.SubItems.Add(Utilities.TakeOutDecimalWherePossible(totalKeyPoints));
-                if (ShowSetting("TotalScorePoints")) item.SubItems.Add(Utilities.TakeOutDecimalWherePossible(score));
-                if (ShowSetting("TotalScorePercent")) item.SubItems.Add(Utilities.ConvertToTwoDecimalPlaces(score, totalKeyPoints));
+                if (ShowSetting("StudentName"))
+                {
+                    item.SubItems.Add(student["StudentFirstName"] + " " + student["StudentLastName"]);
+                }
+                if (ShowSetting("StudentAttempts"))
+                {
+                    item.SubItems.Add(response["Attempt"].ToString());
+                }
+                if (ShowSetting("TotalScoreMaxPoints"))
+                {
+                    item.SubItems.Add(Utilities.TakeOutDecimalWherePossible(totalKeyPoints));
+                }
+                if (ShowSetting("TotalScorePoints"))
+                {
+                    item.SubItems.Add(Utilities.TakeOutDecimalWherePossible(score));
+                }
+                if (ShowSetting("TotalScorePercent"))
+                {
+                    item.SubItems.Add(Utilities.ConvertToTwoDecimalPlaces(score, totalKeyPoints));
+                }
                 for (int s = 0; s < sectionsInTest.Count; s++)
                 {
                     double sectionScore = Convert.ToDouble(((string)sectionScores[s]).Split('^')[1]);
                     double sectionMax = sectionKeyList[(string)sectionsInTest[s]];
-                    if (ShowSetting("SectionScoreMaxPoints")) item.SubItems.Add(Utilities.TakeOutDecimalWherePossible(sectionMax));
-                    if (ShowSetting("SectionScorePoints")) item.SubItems.Add(Utilities.TakeOutDecimalWherePossible(sectionScore));
-                    if (ShowSetting("SectionScorePercent")) item.SubItems.Add(Utilities.ConvertToTwoDecimalPlaces(sectionScore, sectionMax));
+                    if (ShowSetting("SectionScoreMaxPoints"))
+                    {
+                        item.SubItems.Add(Utilities.TakeOutDecimalWherePossible(sectionMax));
+                    }
+                    if (ShowSetting("SectionScorePoints"))
+                    {
+                        item.SubItems.Add(Utilities.TakeOutDecimalWherePossible(sectionScore));
+                    }
+                    if (ShowSetting("SectionScorePercent"))
+                    {
+                        item.SubItems.Add(Utilities.ConvertToTwoDecimalPlaces(sectionScore, sectionMax));
+                    }
                 }
-                if (ShowSetting("StudentResponses")) item.SubItems.Add(answers);
+                if (ShowSetting("StudentResponses"))
+                {
+                    item.SubItems.Add(answers);
+                }
                 item.Tag = response;
                 listViewTableView.Items.Add(item);
             }
@@ -445,7 +539,8 @@ namespace LorviFen
         private void ShowAnalysis()
         {
             // The table's rows: each student's ID and latest card, as ShowTableView laid them out.
-            ListViewItem[] responses = listViewTableView.Items.Cast<ListViewItem>().ToArray();
+            ListViewItem[] responses = new ListViewItem[listViewTableView.Items.Count];
+            listViewTableView.Items.CopyTo(responses, 0);
             string[][] key = FormKey(0);
             int n = responses.Length;
             discrimIndex = new double[key.Length];
@@ -471,7 +566,19 @@ namespace LorviFen
                 for (int q = 0; q < key.Length && q < answers.Length; q++)
                 {
                     char mark = answers[q];
-                    int row = mark == ' ' ? 6 : mark == '?' ? 7 : "ABCDE".IndexOf(mark) + 1;
+                    int row;
+                    if (mark == ' ')
+                    {
+                        row = 6;
+                    }
+                    else if (mark == '?')
+                    {
+                        row = 7;
+                    }
+                    else
+                    {
+                        row = "ABCDE".IndexOf(mark) + 1;
+                    }
                     if (row > 0)
                     {
                         counts[row, q]++;
@@ -489,7 +596,19 @@ namespace LorviFen
                 ListViewItem item = new ListViewItem();
                 for (int q = 0; q < key.Length; q++)
                 {
-                    string cell = row == 0 ? key[q][1] : row == 9 ? Utilities.ConvertToTwoDecimalPlaces(counts[8, q], n) : counts[row, q].ToString();
+                    string cell;
+                    if (row == 0)
+                    {
+                        cell = key[q][1];
+                    }
+                    else if (row == 9)
+                    {
+                        cell = Utilities.ConvertToTwoDecimalPlaces(counts[8, q], n);
+                    }
+                    else
+                    {
+                        cell = counts[row, q].ToString();
+                    }
                     if (q == 0)
                     {
                         item.Text = cell;
@@ -508,40 +627,121 @@ namespace LorviFen
                 return;
             }
 
-            double[] sorted = scores.OrderBy(x => x).ToArray();
-            double average = scores.Average();
-            double variance = scores.Sum(x => (x - average) * (x - average)) / n;
+            double[] sorted = (double[])scores.Clone();
+            Array.Sort(sorted);
+            double average = Mean(scores);
             averageScore = Number(average);
-            medianScore = Number(n % 2 == 1 ? sorted[n / 2] : (sorted[n / 2 - 1] + sorted[n / 2]) / 2);
-            standardDeviation = Number(Math.Sqrt(variance));
+            if (n % 2 == 1)
+            {
+                medianScore = Number(sorted[n / 2]);
+            }
+            else
+            {
+                medianScore = Number((sorted[n / 2 - 1] + sorted[n / 2]) / 2);
+            }
+            standardDeviation = Number(Math.Sqrt(Variance(scores, average)));
             highScore = Number(sorted[n - 1]);
             lowScore = Number(sorted[0]);
 
             // KR-20 over the scored questions, from each student's number right.
-            int[] scored = Enumerable.Range(0, key.Length).Where(q => Points(key[q]) != 0).ToArray();
-            double[] numberRight = correct.Select(c => (double)scored.Count(q => c[q])).ToArray();
-            double meanRight = numberRight.Average();
-            double varianceRight = numberRight.Sum(x => (x - meanRight) * (x - meanRight)) / n;
-            double sumPQ = scored.Sum(q => (counts[8, q] / (double)n) * (1 - counts[8, q] / (double)n));
-            krStatistic = scored.Length < 2 || varianceRight == 0 ? "" :
-                (scored.Length / (scored.Length - 1.0) * (1 - sumPQ / varianceRight)).ToString("0.00", CultureInfo.InvariantCulture);
-
-            int groupSize = Math.Max(1, (int)Math.Round(0.27 * n));
-            int[] ranked = Enumerable.Range(0, n).OrderByDescending(s => scores[s]).ToArray();
+            List<int> scored = new List<int>();
             for (int q = 0; q < key.Length; q++)
             {
-                int upper = ranked.Take(groupSize).Count(s => correct[s][q]);
-                int lower = ranked.Reverse().Take(groupSize).Count(s => correct[s][q]);
+                if (Points(key[q]) != 0)
+                {
+                    scored.Add(q);
+                }
+            }
+            double[] numberRight = new double[n];
+            double sumPQ = 0;
+            foreach (int q in scored)
+            {
+                for (int s = 0; s < n; s++)
+                {
+                    if (correct[s][q])
+                    {
+                        numberRight[s]++;
+                    }
+                }
+                sumPQ += (counts[8, q] / (double)n) * (1 - counts[8, q] / (double)n);
+            }
+            double varianceRight = Variance(numberRight, Mean(numberRight));
+            if (scored.Count < 2 || varianceRight == 0)
+            {
+                krStatistic = "";
+            }
+            else
+            {
+                krStatistic = (scored.Count / (scored.Count - 1.0) * (1 - sumPQ / varianceRight)).ToString("0.00", CultureInfo.InvariantCulture);
+            }
+
+            // The students from the highest score down; those of one score stay in table order.
+            int[] ranked = new int[n];
+            for (int s = 0; s < n; s++)
+            {
+                int place = s;
+                while (place > 0 && scores[ranked[place - 1]] < scores[s])
+                {
+                    ranked[place] = ranked[place - 1];
+                    place--;
+                }
+                ranked[place] = s;
+            }
+
+            int groupSize = Math.Max(1, (int)Math.Round(0.27 * n));
+            string discrimination = "";
+            for (int q = 0; q < key.Length; q++)
+            {
+                int upper = 0;
+                int lower = 0;
+                for (int g = 0; g < groupSize; g++)
+                {
+                    if (correct[ranked[g]][q])
+                    {
+                        upper++;
+                    }
+                    if (correct[ranked[n - 1 - g]][q])
+                    {
+                        lower++;
+                    }
+                }
                 discrimIndex[q] = (upper - lower) / (double)groupSize;
+                if (q > 0)
+                {
+                    discrimination += "  ";
+                }
+                discrimination += (q + 1) + "=" + discrimIndex[q].ToString("0.00", CultureInfo.InvariantCulture);
             }
 
             if (ShowSetting("TestStatistics"))
             {
                 labelStatistics.Text = "Students: " + n + "     Average: " + averageScore + "     Median: " + medianScore +
                     "     Standard Deviation: " + standardDeviation + "     High: " + highScore + "     Low: " + lowScore +
-                    "     KR-20: " + krStatistic + "\nDiscrimination Index: " +
-                    string.Join("  ", discrimIndex.Select((d, q) => (q + 1) + "=" + d.ToString("0.00", CultureInfo.InvariantCulture)));
+                    "     KR-20: " + krStatistic + "\nDiscrimination Index: " + discrimination;
             }
+        }
+
+        private static double Mean(double[] values)
+        {
+            double sum = 0;
+            foreach (double value in values)
+            {
+                sum += value;
+            }
+            return sum / values.Length;
+        }
+
+        /// <summary>
+        /// The variance of the population.
+        /// </summary>
+        private static double Variance(double[] values, double mean)
+        {
+            double sum = 0;
+            foreach (double value in values)
+            {
+                sum += (value - mean) * (value - mean);
+            }
+            return sum / values.Length;
         }
 
         private static string Number(double value)

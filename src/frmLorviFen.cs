@@ -19,8 +19,6 @@ namespace LorviFen
         private System.Windows.Forms.TabPage tabPageStudentNames;
         private System.Windows.Forms.TabPage tabPageOutputSettings;
 
-        private string dataBasePath;
-        private string selectedTestName;
         private OleDbDataAdapter oleDbDataAdapterOS;
         private OleDbDataAdapter oleDbDataAdapterG;
         private OleDbDataAdapter oleDbDataAdapterSG;
@@ -60,8 +58,6 @@ namespace LorviFen
             InitializeTableViewPage();
             InitializeReportButtons();
 
-            this.dataBasePath = dataBasePath;
-            this.selectedTestName = selectedTestName;
             this.oleDbDataAdapterOS = oleDbDataAdapterOS;
             this.oleDbDataAdapterG = oleDbDataAdapterG;
             this.oleDbDataAdapterSG = oleDbDataAdapterSG;

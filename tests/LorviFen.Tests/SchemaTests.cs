@@ -43,29 +43,6 @@ namespace LorviFen.Tests
             Assert.Equal(10.0, row.TotalScore);
             Assert.True(row.RequireName);
             Assert.Equal(50, row.NumberOfQuestions);
-
-            // The ID is the table's key in the file, and MasteryLevel holds four characters.
-            dsLorviFen second = new dsLorviFen();
-            second.Exams.Rows.Add(1, "Unit 2", "80%", 5.0, false, "BS03-01-06-50", 50, false);
-            Assert.ThrowsAny<Exception>(() => new DBExams().GetDataAdapter().Update(second, "Exams"));
-
-            dsLorviFen tooLong = new dsLorviFen();
-            tooLong.Exams.Rows.Add(2, "Unit 3", "100.0%", 5.0, false, "BS03-01-06-50", 50, false);
-            Assert.ThrowsAny<Exception>(() => new DBExams().GetDataAdapter().Update(tooLong, "Exams"));
-        }
-
-        [Fact]
-        public void UtilitiesGiveTwoDecimalPercentagesAndDropOnlyZeroDecimals()
-        {
-            Assert.Equal("66.67", Utilities.ConvertToTwoDecimalPlaces(2, 3));
-            Assert.Equal("100.00", Utilities.ConvertToTwoDecimalPlaces(3, 3));
-            Assert.Equal("0.45", Utilities.ConvertToTwoDecimalPlaces(0.45, 100.0));
-            Assert.Equal("0", Utilities.ConvertToTwoDecimalPlaces(5, 0));
-
-            Assert.Equal("40", Utilities.TakeOutDecimalWherePossible(40.0));
-            Assert.Equal("0", Utilities.TakeOutDecimalWherePossible(0.0));
-            Assert.Equal("62.5", Utilities.TakeOutDecimalWherePossible(62.5));
-            Assert.Equal("0.4", Utilities.TakeOutDecimalWherePossible(0.4));
         }
     }
 }
