@@ -94,11 +94,12 @@ namespace LorviFen.Tests
 
         /// <summary>
         /// Runs the step that prints and gives the text of the one PDF file that the printer, the
-        /// cups-pdf queue, writes for it in ~/PDF.
+        /// cups-pdf queue, writes for it in the PDF folder of the user's home in /etc/passwd.
         /// </summary>
         private static string PrintedText(Action print)
         {
-            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            string home = File.ReadAllLines("/etc/passwd").Select(l => l.Split(':')).First(f => f[0] == Environment.UserName)[5];
+            string folder = Path.Combine(home, "PDF");
             WaitForTheQueue();
             string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
             print();
