@@ -65,20 +65,19 @@ namespace LorviFen
 			string strText2 = subItem2.Text;
 
 			//now check to see if we are sorting on a number field which is not string sortable because of decimals
-			if (strText1.Contains("0") || strText1.Contains("1") || strText1.Contains("2") || strText1.Contains("3") || 
-				strText1.Contains("4") || strText1.Contains("5") || strText1.Contains("6") || strText1.Contains("7") || 
-				strText1.Contains("8") || strText1.Contains("9") )
+			// Only text that is a number, such as "7.5" or "75%", is padded; a name such as "Smith2"
+			// is compared as text.
+			double number;
+			if (Double.TryParse(strText1.TrimEnd('%'), System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out number))
 			{
-				if (strText2.Contains("0") || strText2.Contains("1") || strText2.Contains("2") || strText2.Contains("3") || 
-					strText2.Contains("4") || strText2.Contains("5") || strText2.Contains("6") || strText2.Contains("7") || 
-					strText2.Contains("8") || strText2.Contains("9") )
+				if (Double.TryParse(strText2.TrimEnd('%'), System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out number))
 				{
 					// A percent is made into a whole number of hundredths. For example, "5%"
-					// becomes "500", "5.5%" becomes "550", and "5.25%" becomes "525". The % is
-					// assumed to be the last character.
-					if (strText1.Contains("%"))
+					// becomes "500", "5.5%" becomes "550", "5.25%" becomes "525" and "5.125%"
+					// becomes "512.5". When only one side has the %, both are taken as percents.
+					if (strText1.Contains("%") || strText2.Contains("%"))
 					{
-						strText1 = strText1.Substring(0, (strText1.Length - 1) );	//get rid of % sign
+						strText1 = strText1.TrimEnd('%');	//get rid of % sign
 						int intLengthPercent = strText1.Length;
 						int intPosition = strText1.IndexOf(".");
 						if (intPosition == -1)
@@ -101,11 +100,15 @@ namespace LorviFen
 							{
 								strText1 = strText1.Substring(0,intPosition) + strText1.Substring(intPosition + 1);
 							}
+							else
+							{
+								strText1 = strText1.Substring(0,intPosition) + strText1.Substring(intPosition + 1, 2) + "." + strText1.Substring(intPosition + 3);
+							}
 						}
 					}
-					if (strText2.Contains("%"))
+					if (strText1.Contains("%") || strText2.Contains("%"))
 					{
-						strText2 = strText2.Substring(0, (strText2.Length - 1) );	//get rid of % sign
+						strText2 = strText2.TrimEnd('%');	//get rid of % sign
 						int intLengthPercent = strText2.Length;
 						int intPosition = strText2.IndexOf(".");
 						if (intPosition == -1)
@@ -128,13 +131,25 @@ namespace LorviFen
 							{
 								strText2 = strText2.Substring(0,intPosition) + strText2.Substring(intPosition + 1);
 							}
+							else
+							{
+								strText2 = strText2.Substring(0,intPosition) + strText2.Substring(intPosition + 1, 2) + "." + strText2.Substring(intPosition + 3);
+							}
 						}
 					}
-					// Zeros are added on the left up to nine characters. For example, "550"
-					// becomes "000000550", so it sorts before "000001200". Text longer than that
-					// is left as it is.
+					// Zeros are added on the left until the part before the decimal point has nine
+					// characters. For example, "7.5" becomes "000000007.5", so it sorts before
+					// "000000010". A longer whole part is left as it is.
 					int intLength1 = strText1.Length;
 					int intLength2 = strText2.Length;
+					if (strText1.Contains("."))
+					{
+						intLength1 = strText1.IndexOf(".");
+					}
+					if (strText2.Contains("."))
+					{
+						intLength2 = strText2.IndexOf(".");
+					}
 					for (int i = intLength1; i <= 8; i++)
 					{
 						strText1 = "0" + strText1;

@@ -78,7 +78,7 @@ namespace LorviFen
 
                 int indexFound = ExamToLoad.Length;
                 //don't allow the reading of a file that is not a .txt file
-                if (ExamToLoad.Substring(indexFound - 3) != "txt")
+                if (ExamToLoad.Substring(indexFound - 3).ToLower() != "txt")
                 {
                     string mess8 = "You must select a text file.";
                     MessageBox.Show(mess8, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Stop);

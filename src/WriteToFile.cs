@@ -25,8 +25,7 @@ namespace LorviFen
 
 		public void WriteStudentNamesToFile( ArrayList studentsInView )
 		{
-			// An empty name means the dialog was cancelled. GetFileName has then disposed the
-			// dialog and set it to null, so nothing below may touch it.
+			// An empty name means the dialog was cancelled.
 			string strFileName = GetFileName();
 			if (strFileName == "")
 			{
@@ -349,12 +348,10 @@ namespace LorviFen
 			saveFileDialogExport.InitialDirectory = savedExportDirectory;
 			saveFileDialogExport.FilterIndex = 1;
 			saveFileDialogExport.OverwritePrompt = true;
-			// Cancelling disposes the dialog and clears the field. After that the export methods
-			// return early, because the name is "".
+			// On Cancel the export methods return early, because the name is "". The dialog is the
+			// caller's and is kept for the next export.
 			if (saveFileDialogExport.ShowDialog() == DialogResult.Cancel)
 			{
-				saveFileDialogExport.Dispose();
-				saveFileDialogExport = null;
 				return "";
 			}
 			else

@@ -45,6 +45,11 @@ namespace LorviFen
         /// answerList or the key.
         /// </summary>
         private bool boolProcessCheckBoxes;
+        /// <summary>
+        /// While false, the points and section boxes' changes are ignored, so that filling them in
+        /// code for the selected rows does not write into those rows or the key.
+        /// </summary>
+        private bool boolProcessTextChanges = true;
         private System.Windows.Forms.Label labelTotalPts;
         private System.Windows.Forms.Button btnAddKey;
         private string nQuestionsOnQuizStr;
@@ -419,10 +424,13 @@ namespace LorviFen
             string ansCommon = "";
             if (chkBox.Checked == true)
             {
-                // Add does not check for duplicates; it relies on the box only firing on a real
-                // state change.
-                answerList.Add(let);
-                answerList.Sort();
+                // A box ticked while the points were "0" was not recorded, so its letter may already
+                // be on the list from before; it is added once.
+                if (!answerList.Contains(let))
+                {
+                    answerList.Add(let);
+                    answerList.Sort();
+                }
             }
             else
             {
@@ -465,13 +473,12 @@ namespace LorviFen
         /// </summary>
         private void InitializePointsBoxForEdit()
         {
+            boolProcessTextChanges = false;
             int i = 0;
             foreach (System.Windows.Forms.ListViewItem item in listView.SelectedItems)
             {
                 if (i == 0)
                 {
-                    // Setting the text raises TextChanged, which in EDIT mode rewrites every
-                    // selected row with this first row's points.
                     txtBoxPoints.Text = item.SubItems[2].Text;
                 }
                 else
@@ -484,12 +491,19 @@ namespace LorviFen
                 }
                 i++;
             }
+            boolProcessTextChanges = true;
             return;
         }
 
         private void txtBoxPoints_TextChanged(object sender, System.EventArgs e)
         {
-            if (mode == "EDIT")
+            // Text such as "." or "1.." is not a point value yet, so the rows keep their points.
+            double points;
+            if (txtBoxPoints.Text != "" && !Double.TryParse(txtBoxPoints.Text, out points))
+            {
+                return;
+            }
+            if (mode == "EDIT" && boolProcessTextChanges)
             {
                 //update all selected items with response = this textbox.Text
                 foreach (System.Windows.Forms.ListViewItem item1 in listView.SelectedItems)
@@ -546,8 +560,8 @@ namespace LorviFen
 
         private void txtBoxPoints_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            // Only digits, '.' and backspace are let through, but several dots can still be typed,
-            // giving text that fails later parsing.
+            // Only digits, '.' and backspace are let through, but several dots can still be typed;
+            // such text is not taken as a point value.
             if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != '.' &&
                 e.KeyChar != 8)  //8 is the backspace character
             {
@@ -564,6 +578,7 @@ namespace LorviFen
         /// </summary>
         private void InitializeSectionsComboBox()
         {
+            boolProcessTextChanges = false;
             this.cboBoxSectionName.Items.Clear();
             //add the special "None" item first
             this.cboBoxSectionName.Items.Add("None");
@@ -629,6 +644,7 @@ namespace LorviFen
                 //reset to "None"
                 this.cboBoxSectionName.Text = "None";
             }
+            boolProcessTextChanges = true;
         }
 
         /// <summary>
@@ -637,7 +653,7 @@ namespace LorviFen
         /// </summary>
         private void cboBoxSectionName_TextChanged(object sender, System.EventArgs e)
         {
-            if (mode == "EDIT")
+            if (mode == "EDIT" && boolProcessTextChanges)
             {
                 //update all highlighted items corresponding to this combo box index...
                 foreach (System.Windows.Forms.ListViewItem item in listView.SelectedItems)
@@ -804,7 +820,8 @@ namespace LorviFen
                 return false;
             }
             //Check that the point value got supplied
-            if (txtBoxPoints.Text == "")
+            double points;
+            if (!Double.TryParse(txtBoxPoints.Text, out points))
             {
                 string mess = "You must supply a point value for the question(s)";
                 MessageBox.Show(mess, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Stop);

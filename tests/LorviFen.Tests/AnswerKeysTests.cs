@@ -72,6 +72,17 @@ namespace LorviFen.Tests
                     Ui.Find<ComboBox>(keyItem, "cboBoxSectionName").Text = "Reading";
                     Ui.Find<Button>(keyItem, "btnClose").PerformClick();
 
+                    // Rows whose points and sections differ keep them when the edit opens, and a
+                    // lone "." is not taken for points.
+                    answers.SelectedItems.Clear();
+                    answers.Items[0].Selected = true;
+                    answers.Items[1].Selected = true;
+                    Ui.Find<Button>(form, "btnEditKey").PerformClick();
+                    keyItem = Ui.Get<frmAddKeyItem>(form, "addKeyItem");
+                    Assert.Equal("", Ui.Find<TextBox>(keyItem, "txtBoxPoints").Text);
+                    Ui.Find<TextBox>(keyItem, "txtBoxPoints").Text = ".";
+                    Ui.Find<Button>(keyItem, "btnClose").PerformClick();
+
                     answers.SelectedItems.Clear();
                     answers.Items[3].Selected = true;
                     Ui.Find<Button>(form, "btnDeleteQuestions").PerformClick();
@@ -101,7 +112,7 @@ namespace LorviFen.Tests
         }
 
         [Fact]
-        public void QuestionPastTheCardsCountIsRefused()
+        public void QuestionWithNoPointValueOrPastTheCardsCountIsRefused()
         {
             Ui.Run(() =>
             {
@@ -112,6 +123,7 @@ namespace LorviFen.Tests
                 {
                     Ui.Find<Button>(form, "btnAddKey").PerformClick();
                     Form keyItem = Ui.Get<frmAddKeyItem>(form, "addKeyItem");
+                    AddQuestion(keyItem, "A", ".", "None");
                     for (int q = 0; q < 51; q++)
                     {
                         AddQuestion(keyItem, "A", "1", "None");
@@ -119,7 +131,7 @@ namespace LorviFen.Tests
                     Assert.Equal(50, Ui.Find<ListView>(form, "listViewAnswers").Items.Count);
                     Ui.Find<Button>(keyItem, "btnClose").PerformClick();
                     form.Close();
-                }, Ui.Answer("ERROR", DialogResult.OK));
+                }, Ui.Answer("ERROR", DialogResult.OK), Ui.Answer("ERROR", DialogResult.OK));
             });
         }
     }

@@ -114,7 +114,8 @@ namespace LorviFen.Tests
 
                 OnNewGroup(welcome, "Period 3", (form, names) =>
                 {
-                    Clipboard.SetText("3001\tSmith\tAnn\r\n3002\tJones\tBob\r\n3003\tJonas\tCy");
+                    // Names with digits sort as text.
+                    Clipboard.SetText("3001\tSmith2\tAnn\r\n3002\tJones10\tBob\r\n3003\tJonas3\tCy");
                     Ui.Find<Button>(form, "btnPasteStudents").PerformClick();
 
                     Ui.Find<TextBox>(form, "txtBoxSearchStudent").Text = "jon";

@@ -119,6 +119,25 @@ namespace LorviFen.Tests
         }
 
         [Fact]
+        public void HeaderClickSortsPointsByTheirValue()
+        {
+            Ui.Run(() =>
+            {
+                Ui.NewFolder();
+                frmWelcome welcome = NewTestOnAGroup("Default Table View", false, "A 1.5 S1", "B 10 S1");
+                LoadCards("1001|A|AB", "1002|A|A ", "1003|A| B", "1004|A|CC");
+
+                OpenTest(welcome, form =>
+                {
+                    Ui.Find<Button>(form, "btnReadCards").PerformClick();
+                    ListView table = Ui.Find<ListView>(form, "listViewTableView");
+                    Ui.Call(form, "listView_ColumnClick", table, new ColumnClickEventArgs(4));
+                    Assert.Equal(new[] { "1004", "1002", "1003", "1001" }, table.Items.Cast<ListViewItem>().Select(i => i.Text));
+                });
+            });
+        }
+
+        [Fact]
         public void FormViewShowsTheScoreThenTheWrongAnswersAndTheKeyAsTheAttemptsGrow()
         {
             Ui.Run(() =>
