@@ -138,6 +138,7 @@ namespace LorviFen
             {
                 printDoc.Print();
             }
+            printDlg.Dispose();
         }
 
         //*****************************************************************************
@@ -153,6 +154,7 @@ namespace LorviFen
             PrintPreviewDialog printPrev = new PrintPreviewDialog();
             printPrev.Document = printDoc;
             printPrev.ShowDialog();
+            printPrev.Dispose();
         }
         
         //*****************************************************************************
@@ -240,14 +242,15 @@ namespace LorviFen
                 masteryFraction = 0;
                 // Mastery is only applied when the level contains "%". The last character is
                 // dropped and the rest is parsed, so "70%" gives 0.70. Without a "%", the fraction
-                // stays 0, no student scores below it, and nothing is bolded.
+                // stays 0, no student scores below it, and nothing is bolded. The field keeps its
+                // "%" for the next print run.
                 if (studentMasteryLevel.Contains("%"))
                 {
-                    studentMasteryLevel = studentMasteryLevel.Substring(0, studentMasteryLevel.Length - 1);
+                    string strMastery = studentMasteryLevel.Substring(0, studentMasteryLevel.Length - 1);
 
-                    if (studentMasteryLevel != "")
+                    if (strMastery != "")
                     {
-                        masteryFraction = System.Convert.ToDouble(studentMasteryLevel) / 100;
+                        masteryFraction = System.Convert.ToDouble(strMastery) / 100;
                     }
                 }
             }
@@ -1066,11 +1069,11 @@ namespace LorviFen
                                 pct = studentTestScores[id] / totalKeyPoints;
                             }
 
-                            // Scores below the mastery fraction are drawn in fontSubTitle. The
+                            // Scores below the mastery fraction are drawn in fontSubTitleBold. The
                             // others use the list font.
                             if (pct < masteryFraction)
                             {
-                                e.Graphics.DrawString(perf + "%", fontSubTitle, Brushes.Black, xPos + 2 * xPosMiddleSize.Width, yPos);
+                                e.Graphics.DrawString(perf + "%", fontSubTitleBold, Brushes.Black, xPos + 2 * xPosMiddleSize.Width, yPos);
                             }
                             else
                             {

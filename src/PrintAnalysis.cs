@@ -10,7 +10,9 @@ namespace LorviFen
 	/// <summary>
 	/// Prints the whole report through PrintPage callbacks. The fields pageNumber,
 	/// boolFinishedBarChart, boolFinishedAnalysisTable and currentAnswer carry progress from one
-	/// page to the next, so each call resumes where the last page stopped.
+	/// page to the next, so each call resumes where the last page stopped. Page 1 starts them
+	/// afresh, and the last page sets pageNumber back to 1, so a second print or preview of the
+	/// same report starts from the beginning.
 	/// </summary>
 	class PrintAnalysis
 	{
@@ -140,6 +142,7 @@ namespace LorviFen
 			{
 				printDoc.Print();
 			}
+			pd.Dispose();
 		}
 
 		/// <summary>
@@ -152,6 +155,7 @@ namespace LorviFen
 			PrintPreviewDialog ppdlg = new PrintPreviewDialog();
 			ppdlg.Document = printDoc;
 			ppdlg.ShowDialog();
+			ppdlg.Dispose();
 		}
 
 		/// <summary>
@@ -181,6 +185,10 @@ namespace LorviFen
 
 			if (pageNumber == 1)
 			{
+				boolFinishedBarChart = false;
+				boolFinishedAnalysisTable = false;
+				currentAnswer = 1;
+
 				// The 1.5x bold title is centred between the margins.
 				fontToUse = new Font(printListFont.Name, printListFont.Size * 1.5F, FontStyle.Bold);
 				calcSize = e.Graphics.MeasureString("DATA ANALYSIS", fontToUse);
@@ -625,6 +633,8 @@ namespace LorviFen
 				}
 				myPen2.Dispose();
 				myPen3.Dispose();
+				fontToUse.Dispose();
+				fontToUse = null;
 
 				boolFinishedBarChart = true;
 			}
@@ -977,6 +987,7 @@ namespace LorviFen
 
 			// Reached only when nothing remains to print.
 			e.HasMorePages = false;
+			pageNumber = 1;
 		}
 	}
 }

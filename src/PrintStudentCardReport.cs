@@ -133,6 +133,7 @@ namespace LorviFen
             {
                 printDoc.Print();
             }
+            printDlg.Dispose();
         }
 
         /// <summary>
@@ -147,6 +148,7 @@ namespace LorviFen
             printPreviewDlg.Document = printDoc;
 
             printPreviewDlg.ShowDialog();
+            printPreviewDlg.Dispose();
         }
         
         private void printDoc_PrintPage(object sender, PrintPageEventArgs e)

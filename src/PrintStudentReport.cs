@@ -170,6 +170,7 @@ namespace LorviFen
             {
                 printDoc.Print();
             }
+            pd.Dispose();
         } // END PrintIt method
 
         // This will show print preview dialog
@@ -182,6 +183,7 @@ namespace LorviFen
             PrintPreviewDialog printPreview = new PrintPreviewDialog();
             printPreview.Document = printDoc;
             printPreview.ShowDialog();
+            printPreview.Dispose();
         } // END DoMyPrintPreview method
 
         //Events
@@ -566,6 +568,10 @@ namespace LorviFen
                     e.HasMorePages = false;
                     pageNumber = 1;
                     nextAnswer = 0;
+                    fontTitle.Dispose();
+                    fontTitle = null;
+                    fontSubTitle.Dispose();
+                    fontSubTitle = null;
                 }
             }
 

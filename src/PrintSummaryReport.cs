@@ -161,6 +161,7 @@ namespace LorviFen
             {
                 printDoc.Print();
             }
+            MyPrintDialog.Dispose();
         }
 
         /// <summary>
@@ -175,6 +176,7 @@ namespace LorviFen
             PrintPreviewDialog MyPrintPreviewDialog = new PrintPreviewDialog();
 	        MyPrintPreviewDialog.Document = printDoc;
 	        MyPrintPreviewDialog.ShowDialog();
+            MyPrintPreviewDialog.Dispose();
         }
 
         private void printDoc_PrintPage(Object sender, PrintPageEventArgs e)
@@ -198,7 +200,8 @@ namespace LorviFen
 
             // Page 1 resets all progress flags. pageNumber is set back to 1 by PrintIt, by
             // DoMyPrintPreview and at the end of a completed run, so each new print or preview
-            // starts from the beginning. The fonts made here are disposed after the last page.
+            // starts from the beginning. The fonts made here are disposed after the last page, or
+            // here when an earlier run stopped before it.
             if (pageNumber == 1)
             {
                 boolFirstAnalysisTableVisit = true;
@@ -210,6 +213,11 @@ namespace LorviFen
 
                 lineHeight = printListFont.Height;
 
+                if (fontTitle != null)
+                {
+                    fontTitle.Dispose();
+                    fontSubTitle.Dispose();
+                }
                 fontTitle = new Font(printListFont.Name, printListFont.Size * 1.25f, FontStyle.Bold);
                 fontSubTitle = new Font(printListFont.Name, printListFont.Size * 1.0f, FontStyle.Bold);
 
@@ -248,14 +256,13 @@ namespace LorviFen
                 masteryFraction = 0;
                 // The required mastery level is used only when it ends in '%'. For example, "70%"
                 // gives masteryFraction 0.7. Any other form, or a bare "%", leaves it at 0, so no
-                // score is ever drawn in bold. The trailing '%' is removed from the field here, so
-                // this runs only on page 1 of each print run.
+                // score is ever drawn in bold. The field keeps its '%' for the next print run.
                 if (studentMasteryLevel.Contains("%"))
                 {
-                    studentMasteryLevel = studentMasteryLevel.Substring(0, studentMasteryLevel.Length - 1);
-                    if (studentMasteryLevel != "")
+                    string strMastery = studentMasteryLevel.Substring(0, studentMasteryLevel.Length - 1);
+                    if (strMastery != "")
                     {
-                        masteryFraction = Convert.ToDouble(studentMasteryLevel) / 100;
+                        masteryFraction = Convert.ToDouble(strMastery) / 100;
                     }
                 }
             }
@@ -674,6 +681,12 @@ namespace LorviFen
                             {
                                 string strTot = TruncateString("Overall", scoreSize.Width + letterSize.Width, printListFont, e);
                                 e.Graphics.DrawString(strTot, printListFont, Brushes.Black, xPos, yPos);
+                                xPos = xPos + scoreSize.Width + letterSize.Width;
+                            }
+                            else if (n == 0)
+                            {
+                                // No total is printed, but the Overall column keeps its place, as
+                                // in the rows below.
                                 xPos = xPos + scoreSize.Width + letterSize.Width;
                             }
                             else if (boolPrintSectionScoresMax || boolPrintSectionScores || boolPrintSectionPercent)
@@ -1125,9 +1138,8 @@ namespace LorviFen
                     }
                     yPosBottomLine = yPos;
                     // The rules run across the band's sections. The first gap is the ID, name and
-                    // tries area; the second is the Overall column at scoreSize width; later gaps
-                    // are section width. When the band does not start at section 0, the first
-                    // section cell is still spaced as a scoreSize step.
+                    // tries area; the second is the Overall column at scoreSize width when the band
+                    // starts at section 0; later gaps are section width.
                     float[] xPosSecLine = new float[currentSection1 - oldSection1 + 2];
                     float xCurPosLine = leftMargin;
                     for (n = 0; n < currentSection1 - oldSection1 + 2; n++)
@@ -1137,7 +1149,7 @@ namespace LorviFen
                         {
                             xCurPosLine = xPosAfterTriesLine;
                         }
-                        else if (n == 1)
+                        else if (n == 1 && oldSection1 == 0)
                         {
                             xCurPosLine += scoreSize.Width + letterSize.Width;
                         }

@@ -15,27 +15,37 @@ namespace LorviFen.Tests
     {
         /// <summary>
         /// Checks the pages the preview dialog rendered through its PreviewPrintController and
-        /// closes it; each page must carry some drawing.
+        /// closes it; each page must carry some drawing. The report is rendered a second time, as
+        /// a print after the preview runs it again, and must give the same pages.
         /// </summary>
         private static Action<Form> Preview(int pages)
         {
             return form =>
             {
                 PrintPreviewControl control = ((PrintPreviewDialog)form).PrintPreviewControl;
-                FieldInfo field = typeof(PrintPreviewControl).GetField("page_infos", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (field.GetValue(control) == null)
-                {
-                    control.Refresh();
-                }
-                PreviewPageInfo[] infos = (PreviewPageInfo[])field.GetValue(control);
-                Assert.Equal(pages, infos.Length);
-                foreach (PreviewPageInfo info in infos)
-                {
-                    Bitmap page = new Bitmap(info.Image);
-                    Assert.Contains(Enumerable.Range(0, page.Width / 4).SelectMany(x => Enumerable.Range(0, page.Height / 4).Select(y => page.GetPixel(4 * x, 4 * y))), p => p.R < 100 && p.A > 0);
-                }
+                Color[][] first = Pages(control, pages);
+                control.InvalidatePreview();
+                Assert.Equal(first, Pages(control, pages));
                 form.Close();
             };
+        }
+
+        private static Color[][] Pages(PrintPreviewControl control, int pages)
+        {
+            FieldInfo field = typeof(PrintPreviewControl).GetField("page_infos", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (field.GetValue(control) == null)
+            {
+                control.Refresh();
+            }
+            PreviewPageInfo[] infos = (PreviewPageInfo[])field.GetValue(control);
+            Assert.Equal(pages, infos.Length);
+            return infos.Select(info =>
+            {
+                Bitmap page = new Bitmap(info.Image);
+                Color[] pixels = Enumerable.Range(0, page.Width / 4).SelectMany(x => Enumerable.Range(0, page.Height / 4).Select(y => page.GetPixel(4 * x, 4 * y))).ToArray();
+                Assert.Contains(pixels, p => p.R < 100 && p.A > 0);
+                return pixels;
+            }).ToArray();
         }
 
         /// <summary>
@@ -115,8 +125,18 @@ namespace LorviFen.Tests
             WithCardsRead(asItIs, fourQuestions, fourCards, form => Ui.Find<Button>(form, "btnPreviewSummary").PerformClick(), Preview(1));
 
             string[] elevenQuestions = Enumerable.Range(1, 11).Select(q => "B 1 S" + (q % 2 + 1)).ToArray();
-            WithCardsRead(asItIs, elevenQuestions, new[] { "1001|A|BBBBBBBBBBB", "1002|A|BBBBBA BBBB?", "1003|B|AAAAABBBBBB" },
-                          form => Ui.Find<Button>(form, "btnPreviewSummary").PerformClick(), Preview(1));
+            string[] threeCards = new[] { "1001|A|BBBBBBBBBBB", "1002|A|BBBBBA BBBB?", "1003|B|AAAAABBBBBB" };
+            WithCardsRead(asItIs, elevenQuestions, threeCards, form => Ui.Find<Button>(form, "btnPreviewSummary").PerformClick(), Preview(1));
+
+            // Section scores with no total score column.
+            Action<Form> noTotals = form =>
+            {
+                foreach (string setting in new[] { "TotalScoreMaxPoints", "TotalScorePoints", "TotalScorePercent" })
+                {
+                    Ui.Find<CheckBox>(form, "chkBox" + setting).Checked = false;
+                }
+            };
+            WithCardsRead(noTotals, elevenQuestions, threeCards, form => Ui.Find<Button>(form, "btnPreviewSummary").PerformClick(), Preview(1));
         }
 
         [Fact]
