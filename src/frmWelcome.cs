@@ -377,13 +377,14 @@ namespace LorviFen
             bool flag = true;
 
             // A SingleItems table with exactly five columns is taken to be the oldest layout. The
-            // three new columns are appended first, because ReconstructDataBase reads and assigns
-            // Answers2 and NumberOfQuestions through the typed dataset before it rebuilds the
-            // tables.
+            // new columns are appended first, because ReconstructDataBase reads and assigns
+            // Answers2 and NumberOfQuestions through the typed dataset, which also reads Exams'
+            // Hidden, before it rebuilds the tables.
             if (tSingleItems.Columns.Count == 5)
             {
                 tSingleItems.Columns.Append("ScannerWaitTime", ADOX.DataTypeEnum.adInteger, 4);
                 tExams.Columns.Append("NumberOfQuestions", ADOX.DataTypeEnum.adInteger, 4);
+                tExams.Columns.Append("Hidden", ADOX.DataTypeEnum.adBoolean, 4);
                 tStudentResponses.Columns.Append("Answers2", ADOX.DataTypeEnum.adVarWChar, 100);
 
                 // The ADOX table references are dropped before the rebuild deletes and recreates
@@ -397,6 +398,7 @@ namespace LorviFen
 
             if (flag == false)
             {
+                connection.Close();
                 return flag;
             }
 
@@ -422,22 +424,22 @@ namespace LorviFen
                 if (programVersion != "1.10" && programVersion != "1.11" && programVersion != "1.12" && programVersion != "1.13" && programVersion != "1.15" && programVersion != "1.16" && programVersion != "1.17")
                 {
                     // When this runs, it already writes the new version into SingleItems, and the
-                    // second rebuild then rewrites OutputSettings again. The result of this call
-                    // is overwritten by the next one when both run.
+                    // second rebuild then rewrites OutputSettings again. When it fails, the second
+                    // rebuild does not run and the failure is returned.
                     flag = ReconstructDataBase1(ref connection, ref oCat);
                 }
 
-                // ReconstructDataBase2 adds the print columns to OutputSettings. Only 1.16 and
+                // ReconstructDataBase2 fills the print columns of OutputSettings. Only 1.16 and
                 // 1.17 are treated as already having them, so a database at 1.10 to 1.15 goes
                 // through this step alone.
-                if (programVersion != "1.16" && programVersion != "1.17")
+                if (flag == true && programVersion != "1.16" && programVersion != "1.17")
                 {
                     flag = ReconstructDataBase2(ref connection, ref oCat);
                 }
             }
 
-            // The ADODB connection is only closed on the normal path. An exception in a rebuild
-            // step that is not caught there leaves it open.
+            // An exception in a rebuild step that is not caught there leaves the ADODB connection
+            // open.
             connection.Close();
             oCat.ActiveConnection = null;
             oCat = null;
@@ -816,12 +818,19 @@ namespace LorviFen
             ADOX.Table tGroups = oCat.Tables["Groups"];
             ADOX.Table tOutputSettings = oCat.Tables["OutputSettings"];
 
-            // The Hidden columns are appended before the try, so the data read below can see them.
-            // A failure here is not caught by this method.
+            // The Hidden columns, and the print columns of OutputSettings, are appended before the
+            // try, so the data read below can see them. A failure here is not caught by this
+            // method. Exams already has Hidden, its eighth column, when it was rebuilt by
+            // ReconstructDataBase or given it with NumberOfQuestions.
             tTests.Columns.Append("Hidden", ADOX.DataTypeEnum.adBoolean, 4);
-            tExams.Columns.Append("Hidden", ADOX.DataTypeEnum.adBoolean, 4);
+            if (tExams.Columns.Count == 7)
+            {
+                tExams.Columns.Append("Hidden", ADOX.DataTypeEnum.adBoolean, 4);
+            }
             tGroups.Columns.Append("Hidden", ADOX.DataTypeEnum.adBoolean, 4);
             tOutputSettings.Columns.Append("Hidden", ADOX.DataTypeEnum.adBoolean, 4);
+            tOutputSettings.Columns.Append("PrintToDefault", ADOX.DataTypeEnum.adVarWChar, 8);
+            tOutputSettings.Columns.Append("PrintToCard", ADOX.DataTypeEnum.adVarWChar, 8);
 
             tTests = null;
             tExams = null;
@@ -1382,9 +1391,13 @@ namespace LorviFen
             ADOX.Table tOutputSettings = oCat.Tables["OutputSettings"];
 
             // The print columns are appended to the existing table first, so the typed dataset's
-            // fill matches the table's columns before the rows are copied out.
-            tOutputSettings.Columns.Append("PrintToDefault", ADOX.DataTypeEnum.adVarWChar, 8);
-            tOutputSettings.Columns.Append("PrintToCard", ADOX.DataTypeEnum.adVarWChar, 8);
+            // fill matches the table's columns before the rows are copied out. A table that
+            // ReconstructDataBase1 rebuilt has them already, 27 columns in all.
+            if (tOutputSettings.Columns.Count == 25)
+            {
+                tOutputSettings.Columns.Append("PrintToDefault", ADOX.DataTypeEnum.adVarWChar, 8);
+                tOutputSettings.Columns.Append("PrintToCard", ADOX.DataTypeEnum.adVarWChar, 8);
+            }
 
             tOutputSettings = null;
 
@@ -1978,9 +1991,8 @@ namespace LorviFen
 
             try
             {
-                // With oldFolder empty, Directory.Exists returns false and CreateDirectory throws.
-                // That case is reported as a copy error.
-                if (Directory.Exists(oldFolder) == false)
+                // With oldFolder empty there is no default folder to make.
+                if (oldFolder != "" && Directory.Exists(oldFolder) == false)
                 {
                     Directory.CreateDirectory(oldFolder);
                 }
@@ -2071,8 +2083,8 @@ namespace LorviFen
         /// </summary>
         private void ShowTheMainForm(string tabToDisplay, string selectedTestName)
         {
-            // Get the latest wait time to pass to the scanner
-            if (SingleItemsTable.Rows.Count > 0)
+            // Get the latest wait time to pass to the scanner; an upgrade may have left it empty
+            if (SingleItemsTable.Rows.Count > 0 && SingleItemsTable.Rows[0]["ScannerWaitTime"] != DBNull.Value)
             {
                 DataRow dataRow = SingleItemsTable.Rows[0];
                 scannerWaitTime = (int)dataRow["ScannerWaitTime"];
@@ -2098,8 +2110,8 @@ namespace LorviFen
 
         private void menuIOMRResponseTimer_Click(object sender, EventArgs e)
         {
-            // Get the latest wait time to pass to the scanner
-            if (SingleItemsTable.Rows.Count > 0)
+            // Get the latest wait time to pass to the scanner; an upgrade may have left it empty
+            if (SingleItemsTable.Rows.Count > 0 && SingleItemsTable.Rows[0]["ScannerWaitTime"] != DBNull.Value)
             {
                 DataRow dataRow = SingleItemsTable.Rows[0];
                 scannerWaitTime = (int)dataRow["ScannerWaitTime"];

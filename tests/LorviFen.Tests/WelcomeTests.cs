@@ -102,9 +102,15 @@ namespace LorviFen.Tests
         {
             Ui.Run(() =>
             {
-                Ui.NewFolder();
+                string folder = Ui.NewFolder();
                 frmWelcome welcome = new frmWelcome("");
                 AddTest(welcome, "Quiz 1");
+                // An upgrade from 1.05 to 1.09 leaves the wait time empty.
+                using (SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "lorvifen.mdb")))
+                {
+                    connection.Open();
+                    new SqliteCommand("INSERT INTO SingleItems VALUES (1, '5', '1.17', 'May 1, 2011', '', NULL)", connection).ExecuteNonQuery();
+                }
                 welcome = new frmWelcome("");
                 Assert.True(Ui.Get<ToolStripMenuItem>(welcome, "menuIOpenTest").Enabled);
 
@@ -286,6 +292,47 @@ namespace LorviFen.Tests
                 Assert.True(old.Hidden);
                 Assert.Equal("", old.PrintToDefault);
                 Assert.Equal(3, ds.OutputSettings.Rows.Count);
+            });
+        }
+
+        [Fact]
+        public void DatabaseOfTheOldestLayoutIsBroughtTo117AtStartWithItsData()
+        {
+            Ui.Run(() =>
+            {
+                string folder = Ui.NewFolder();
+                string path = Path.Combine(folder, "lorvifen.mdb");
+                new DataTablesLorviFen(path).CreateTables();
+                using (SqliteConnection connection = new SqliteConnection("Data Source=" + path))
+                {
+                    connection.Open();
+                    new SqliteCommand("ALTER TABLE SingleItems DROP COLUMN ScannerWaitTime; ALTER TABLE StudentResponses DROP COLUMN Answers2;" +
+                                      "ALTER TABLE Exams DROP COLUMN NumberOfQuestions; ALTER TABLE Exams DROP COLUMN Hidden; ALTER TABLE Tests DROP COLUMN Hidden;" +
+                                      "ALTER TABLE Groups DROP COLUMN Hidden; ALTER TABLE OutputSettings DROP COLUMN Hidden;" +
+                                      "ALTER TABLE OutputSettings DROP COLUMN PrintToDefault; ALTER TABLE OutputSettings DROP COLUMN PrintToCard;" +
+                                      "INSERT INTO SingleItems VALUES (1, '5', '1.04', 'May 1, 2008', '');" +
+                                      "INSERT INTO Exams VALUES (1, 'Unit 1', '70%', 2.0, 0, 'BS03-01-06-50');" +
+                                      "INSERT INTO Tests VALUES (1, 'Quiz 1', 1, 1, 1);" +
+                                      "INSERT INTO StudentResponses VALUES (1, 1, 1, 'AB', 1, 'A');" +
+                                      "INSERT INTO OutputSettings VALUES (7, 'Old View', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 1, 2, 'Tab', '', 'True', 'True', 'True', 'Tabl', 0, 'True', 'True')",
+                                      connection).ExecuteNonQuery();
+                }
+
+                frmWelcome welcome = null;
+                Ui.WithDialogs(() => welcome = new frmWelcome(""), Enumerable.Repeat(Ui.Answer("NOTE", DialogResult.OK), 6).ToArray());
+
+                dsLorviFen ds = Data(welcome);
+                dsLorviFen.SingleItemsRow single = Rows<dsLorviFen.SingleItemsRow>(ds.SingleItems).Single();
+                Assert.Equal("1.17", single.ProgramVersion);
+                Assert.Equal(2, single.ScannerWaitTime);
+                dsLorviFen.ExamsRow exam = Rows<dsLorviFen.ExamsRow>(ds.Exams).Single();
+                Assert.Equal(100, exam.NumberOfQuestions);
+                Assert.False(exam.Hidden);
+                Assert.Equal("Quiz 1", Rows<dsLorviFen.TestsRow>(ds.Tests).Single().TestName);
+                Assert.Equal("AB", Rows<dsLorviFen.StudentResponsesRow>(ds.StudentResponses).Single().Answers);
+                dsLorviFen.OutputSettingsRow old = Rows<dsLorviFen.OutputSettingsRow>(ds.OutputSettings).Single(r => r.OutputSettingsName == "Old View");
+                Assert.False(old.Hidden);
+                Assert.Equal("", old.PrintToCard);
             });
         }
     }
