@@ -27,6 +27,29 @@ namespace LorviFen.Tests
             Data(welcome).Tables[table].AcceptChanges();
         }
 
+        private static void Sql(string path, string sql)
+        {
+            using (SqliteConnection connection = new SqliteConnection("Data Source=" + path))
+            {
+                connection.Open();
+                new SqliteCommand(sql, connection).ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// Starts the program on a database that CreateTables made and the SQL took back to an
+        /// older layout; each of the upgrade's notes is answered.
+        /// </summary>
+        private static frmWelcome StartOnOldDatabase(string sql, int notes)
+        {
+            string path = Path.Combine(Ui.NewFolder(), "lorvifen.mdb");
+            new DataTablesLorviFen(path).CreateTables();
+            Sql(path, sql);
+            frmWelcome welcome = null;
+            Ui.WithDialogs(() => welcome = new frmWelcome(""), Enumerable.Repeat(Ui.Answer("NOTE", DialogResult.OK), notes).ToArray());
+            return welcome;
+        }
+
         /// <summary>
         /// An exam with one test on the "Blank List" group and the first view.
         /// </summary>
@@ -106,11 +129,7 @@ namespace LorviFen.Tests
                 frmWelcome welcome = new frmWelcome("");
                 AddTest(welcome, "Quiz 1");
                 // An upgrade from 1.05 to 1.09 leaves the wait time empty.
-                using (SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "lorvifen.mdb")))
-                {
-                    connection.Open();
-                    new SqliteCommand("INSERT INTO SingleItems VALUES (1, '5', '1.17', 'May 1, 2011', '', NULL)", connection).ExecuteNonQuery();
-                }
+                Sql(Path.Combine(folder, "lorvifen.mdb"), "INSERT INTO SingleItems VALUES (1, '5', '1.17', 'May 1, 2011', '', NULL)");
                 welcome = new frmWelcome("");
                 Assert.True(Ui.Get<ToolStripMenuItem>(welcome, "menuIOpenTest").Enabled);
 
@@ -271,20 +290,9 @@ namespace LorviFen.Tests
         {
             Ui.Run(() =>
             {
-                string folder = Ui.NewFolder();
-                string path = Path.Combine(folder, "lorvifen.mdb");
-                new DataTablesLorviFen(path).CreateTables();
-                using (SqliteConnection connection = new SqliteConnection("Data Source=" + path))
-                {
-                    connection.Open();
-                    new SqliteCommand("ALTER TABLE OutputSettings DROP COLUMN PrintToDefault; ALTER TABLE OutputSettings DROP COLUMN PrintToCard;" +
-                                      "INSERT INTO SingleItems VALUES (1, '5', '1.12', 'May 1, 2011', '', 3);" +
-                                      "INSERT INTO OutputSettings VALUES (7, 'Old View', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 1, 2, 'Tab', '', 'True', 'True', 'True', 'Tabl', 0, 'True', 'True', 1)",
-                                      connection).ExecuteNonQuery();
-                }
-
-                frmWelcome welcome = null;
-                Ui.WithDialogs(() => welcome = new frmWelcome(""), Ui.Answer("NOTE", DialogResult.OK));
+                frmWelcome welcome = StartOnOldDatabase("ALTER TABLE OutputSettings DROP COLUMN PrintToDefault; ALTER TABLE OutputSettings DROP COLUMN PrintToCard;" +
+                                                        "INSERT INTO SingleItems VALUES (1, '5', '1.12', 'May 1, 2011', '', 3);" +
+                                                        "INSERT INTO OutputSettings VALUES (7, 'Old View', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 1, 2, 'Tab', '', 'True', 'True', 'True', 'Tabl', 0, 'True', 'True', 1)", 1);
 
                 dsLorviFen ds = Data(welcome);
                 Assert.Equal("1.17", Rows<dsLorviFen.SingleItemsRow>(ds.SingleItems).Single().ProgramVersion);
@@ -300,26 +308,15 @@ namespace LorviFen.Tests
         {
             Ui.Run(() =>
             {
-                string folder = Ui.NewFolder();
-                string path = Path.Combine(folder, "lorvifen.mdb");
-                new DataTablesLorviFen(path).CreateTables();
-                using (SqliteConnection connection = new SqliteConnection("Data Source=" + path))
-                {
-                    connection.Open();
-                    new SqliteCommand("ALTER TABLE SingleItems DROP COLUMN ScannerWaitTime; ALTER TABLE StudentResponses DROP COLUMN Answers2;" +
-                                      "ALTER TABLE Exams DROP COLUMN NumberOfQuestions; ALTER TABLE Exams DROP COLUMN Hidden; ALTER TABLE Tests DROP COLUMN Hidden;" +
-                                      "ALTER TABLE Groups DROP COLUMN Hidden; ALTER TABLE OutputSettings DROP COLUMN Hidden;" +
-                                      "ALTER TABLE OutputSettings DROP COLUMN PrintToDefault; ALTER TABLE OutputSettings DROP COLUMN PrintToCard;" +
-                                      "INSERT INTO SingleItems VALUES (1, '5', '1.04', 'May 1, 2008', '');" +
-                                      "INSERT INTO Exams VALUES (1, 'Unit 1', '70%', 2.0, 0, 'BS03-01-06-50');" +
-                                      "INSERT INTO Tests VALUES (1, 'Quiz 1', 1, 1, 1);" +
-                                      "INSERT INTO StudentResponses VALUES (1, 1, 1, 'AB', 1, 'A');" +
-                                      "INSERT INTO OutputSettings VALUES (7, 'Old View', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 1, 2, 'Tab', '', 'True', 'True', 'True', 'Tabl', 0, 'True', 'True')",
-                                      connection).ExecuteNonQuery();
-                }
-
-                frmWelcome welcome = null;
-                Ui.WithDialogs(() => welcome = new frmWelcome(""), Enumerable.Repeat(Ui.Answer("NOTE", DialogResult.OK), 6).ToArray());
+                frmWelcome welcome = StartOnOldDatabase("ALTER TABLE SingleItems DROP COLUMN ScannerWaitTime; ALTER TABLE StudentResponses DROP COLUMN Answers2;" +
+                                                        "ALTER TABLE Exams DROP COLUMN NumberOfQuestions; ALTER TABLE Exams DROP COLUMN Hidden; ALTER TABLE Tests DROP COLUMN Hidden;" +
+                                                        "ALTER TABLE Groups DROP COLUMN Hidden; ALTER TABLE OutputSettings DROP COLUMN Hidden;" +
+                                                        "ALTER TABLE OutputSettings DROP COLUMN PrintToDefault; ALTER TABLE OutputSettings DROP COLUMN PrintToCard;" +
+                                                        "INSERT INTO SingleItems VALUES (1, '5', '1.04', 'May 1, 2008', '');" +
+                                                        "INSERT INTO Exams VALUES (1, 'Unit 1', '70%', 2.0, 0, 'BS03-01-06-50');" +
+                                                        "INSERT INTO Tests VALUES (1, 'Quiz 1', 1, 1, 1);" +
+                                                        "INSERT INTO StudentResponses VALUES (1, 1, 1, 'AB', 1, 'A');" +
+                                                        "INSERT INTO OutputSettings VALUES (7, 'Old View', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 'True', 1, 2, 'Tab', '', 'True', 'True', 'True', 'Tabl', 0, 'True', 'True')", 6);
 
                 dsLorviFen ds = Data(welcome);
                 dsLorviFen.SingleItemsRow single = Rows<dsLorviFen.SingleItemsRow>(ds.SingleItems).Single();
