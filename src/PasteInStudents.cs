@@ -58,17 +58,17 @@ namespace LorviFen
             {
                 OpenFileDialog Dlg = new OpenFileDialog();
 
-                string ExamToLoad = "";
+                string fileToLoad = "";
                 if (Dlg.ShowDialog() == DialogResult.OK)
                 {
-                    ExamToLoad = Dlg.FileName;
+                    fileToLoad = Dlg.FileName;
                 }
                 else
                 {
                     Dlg.Dispose();
                     return false;  //looks like "Cancel" was pressed
                 }
-                if (File.Exists(ExamToLoad) == false)
+                if (File.Exists(fileToLoad) == false)
                 {
                     string mess2 = "File doesn't exist";
                     MessageBox.Show(mess2, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -76,9 +76,9 @@ namespace LorviFen
                     return false;
                 }
 
-                int indexFound = ExamToLoad.Length;
+                int indexFound = fileToLoad.Length;
                 //don't allow the reading of a file that is not a .txt file
-                if (ExamToLoad.Substring(indexFound - 3).ToLower() != "txt")
+                if (fileToLoad.Substring(indexFound - 3).ToLower() != "txt")
                 {
                     string mess8 = "You must select a text file.";
                     MessageBox.Show(mess8, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -86,7 +86,7 @@ namespace LorviFen
                     return false;
                 }
 
-                inFile = File.OpenText(ExamToLoad);
+                inFile = File.OpenText(fileToLoad);
 
                 inputString = inFile.ReadToEnd();
 				inFile.Close();

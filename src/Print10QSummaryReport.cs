@@ -313,7 +313,7 @@ namespace LorviFen
                 string lastName = "";
                 string firstName = "";
                 string name = "";
-                // The widest ID and the widest "Last First" name set the ID and Name column
+                // The widest ID and the widest "First Last" name set the ID and Name column
                 // widths. The header text width is the minimum, so short data never shrinks a
                 // column below its heading.
                 foreach (System.Collections.Generic.KeyValuePair<string, string> item in studentAnswers)
@@ -327,13 +327,13 @@ namespace LorviFen
                     {
                         if (lvi.Text == theKey)
                         {
-                            firstName = lvi.SubItems[1].Text;
-                            lastName = lvi.SubItems[2].Text;
+                            lastName = lvi.SubItems[1].Text;
+                            firstName = lvi.SubItems[2].Text;
                             break;
                         }
                     }   
                         
-                    name = lastName + " " + firstName;
+                    name = firstName + " " + lastName;
                                                 
                     SizeF w1a = e.Graphics.MeasureString(theKey, printListFont);
                     if (w1a.Width > maxWidth1)
@@ -646,16 +646,16 @@ namespace LorviFen
                                 strQN = strQN.Substring(0, periodPos);
                             }
 
-                            float xPosOfffset = xPos;
+                            float xPosOffset = xPos;
 
                             // Multi-digit counts are shifted left by about a third of a digit to
                             // stay roughly centred.
                             if (strQN.Length > 1)
                             {
-                                xPosOfffset -= 0.3f * numberSize.Width;
+                                xPosOffset -= 0.3f * numberSize.Width;
                             }
 
-                            e.Graphics.DrawString(strQN, printListFont, Brushes.Black, xPosOfffset, yPos);
+                            e.Graphics.DrawString(strQN, printListFont, Brushes.Black, xPosOffset, yPos);
 
                             xPos += eachAnswerSize.Width;
                             if (xPos > (rightMargin + 0.75 * (rightPaper - rightMargin)))
@@ -1031,13 +1031,13 @@ namespace LorviFen
                             {
                                 if (lvi2.Text == id)
                                 {
-                                    firstName = lvi2.SubItems[1].Text;
-                                    lastName = lvi2.SubItems[2].Text;
+                                    lastName = lvi2.SubItems[1].Text;
+                                    firstName = lvi2.SubItems[2].Text;
                                     break;
                                 }
                             }
 
-                            string name = lastName + " " + firstName;
+                            string name = firstName + " " + lastName;
 
                             // Print the current line
                             //

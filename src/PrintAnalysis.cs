@@ -751,18 +751,18 @@ namespace LorviFen
 				ListViewItem lvi = listViewAnalysisTable.Items[0];
 				for (int m = (currentAnswer) - 1; m < listViewAnalysisTable.Columns.Count; m++)
 				{
-					string text1 = "";
+					string cellText = "";
 					// Column 0 is the item's own Text. Later columns are SubItems.
 					if (m == 0)
 					{
-						text1 = lvi.Text;
+						cellText = lvi.Text;
 					}
 					else
 					{
-						text1 = lvi.SubItems[m].Text;
+						cellText = lvi.SubItems[m].Text;
 					}
 
-					e.Graphics.DrawString(text1, printListFont, Brushes.Black, xPos, yPos);
+					e.Graphics.DrawString(cellText, printListFont, Brushes.Black, xPos, yPos);
 					xPos += eachAnswerSize.Width;
 
 					if (xPos > rightMargin)
@@ -789,30 +789,30 @@ namespace LorviFen
 
 					for (int m = (currentAnswer) - 1; m < listViewAnalysisTable.Columns.Count; m++)
 					{
-						string text1 = "";
+						string cellText = "";
 						if (m == 0)
 						{
-							text1 = lviI.Text;
+							cellText = lviI.Text;
 						}
 						else
 						{
-							text1 = lviI.SubItems[m].Text;
+							cellText = lviI.SubItems[m].Text;
 						}
 
 						//Strip out any decimals swallowed due to XML storage and reading
-						periodPos = text1.IndexOf('.');
+						periodPos = cellText.IndexOf('.');
 						if (periodPos >= 0)
 						{
-							text1 = text1.Substring(0, periodPos);
+							cellText = cellText.Substring(0, periodPos);
 						}
 
 						float centerXAdjust = xPos;
-						if (text1.Length > 1)
+						if (cellText.Length > 1)
 						{
 							centerXAdjust = xPos - 0.3F * numberSize.Width;
 						}
 
-						e.Graphics.DrawString(text1, printListFont, Brushes.Black, centerXAdjust, yPos);
+						e.Graphics.DrawString(cellText, printListFont, Brushes.Black, centerXAdjust, yPos);
 						xPos += eachAnswerSize.Width;
 
 						if (xPos > rightMargin)
@@ -852,34 +852,34 @@ namespace LorviFen
 
 						for (int m = (currentAnswer) - 1; m < listViewAnalysisTable.Columns.Count; m++)
 						{
-							string text1 = "";
+							string cellText = "";
 							if (m == 0)
 							{
-								text1 = lviI.Text;
+								cellText = lviI.Text;
 							}
 							else
 							{
-								text1 = lviI.SubItems[m].Text;
+								cellText = lviI.SubItems[m].Text;
 							}
 
 							//Strip out any decimals swallowed due to XML storage and reading
-							periodPos = text1.IndexOf('.');
+							periodPos = cellText.IndexOf('.');
 							if (periodPos >= 0)
 							{
-								text1 = text1.Substring(0, periodPos);
+								cellText = cellText.Substring(0, periodPos);
 							}
 
 							float xPosAdjust = 0;
-							if (text1.Length == 2)
+							if (cellText.Length == 2)
 							{
 								xPosAdjust = -0.0F * letterSize.Width;
 							}
-							else if (text1.Length == 3)
+							else if (cellText.Length == 3)
 							{
 								xPosAdjust = -0.6F * letterSize.Width;
 							}
 
-							e.Graphics.DrawString(text1, printListFont, Brushes.Black, xPos + xPosAdjust, yPos);
+							e.Graphics.DrawString(cellText, printListFont, Brushes.Black, xPos + xPosAdjust, yPos);
 							xPos += eachAnswerSize.Width;
 
 							if (xPos > rightMargin)

@@ -216,8 +216,8 @@ namespace LorviFen
             e.Graphics.DrawString(s, printListFont, Brushes.Black, leftMargin, yPos);
             fakeSize = e.Graphics.MeasureString("Date:    ", printListFont);
             xPos = leftMargin + fakeSize.Width;
-            string sss = System.DateTime.Now.ToShortDateString();
-            e.Graphics.DrawString(sss, fontSubTitle, Brushes.Black, xPos, yPos);
+            string dateNow = System.DateTime.Now.ToShortDateString();
+            e.Graphics.DrawString(dateNow, fontSubTitle, Brushes.Black, xPos, yPos);
             yPos += (2.5F) * lineHeight;
 
             Pen myPen = Pens.Black;

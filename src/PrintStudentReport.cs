@@ -420,8 +420,8 @@ namespace LorviFen
                         // The SortedList indexer throws KeyNotFoundException when a section in
                         // sectionsInTest has no key entry, so every listed section must be present
                         // in sectionKeyList.
-                        double percentageForSection = sectionKeyList[header];
-                        string numeratorByDenominator = Utilities.ConvertToTwoDecimalPlaces(pointsForSection, percentageForSection);
+                        double maxPointsForSection = sectionKeyList[header];
+                        string numeratorByDenominator = Utilities.ConvertToTwoDecimalPlaces(pointsForSection, maxPointsForSection);
                         // The percentage is cut to at most three characters, dropping a trailing
                         // point. For example "66.67" becomes "66." and then "66", "100.00" becomes
                         // "100", and "5.25" becomes "5.2".
@@ -435,7 +435,7 @@ namespace LorviFen
                         e.Graphics.DrawString((string)sectionsInTest[i], printListFont, Brushes.Black, leftBoundaryLeftChart + 2, yPos);
                         if (boolPrintSSMaxPts)
                         {
-                            string test = percentageForSection.ToString();
+                            string test = maxPointsForSection.ToString();
                             if (test.Length == 1) e.Graphics.DrawString(test, printListFont, Brushes.Black, xPosMaxPts + tempPos, yPos); // allow single digit numbers be centered
                             else e.Graphics.DrawString(test, printListFont, Brushes.Black, xPosMaxPts, yPos);
                         }
@@ -601,22 +601,22 @@ namespace LorviFen
                 // "Stdnt" starts near 0.5 * 348.2 * 8 / 26 ≈ 53.6 plus a digit width.
                 float xPostStdntCol = leftBoundary + 0.5f * responseChartWidth * 8 / 26 + numberSize.Width;
                 float xPostCrrctCol = leftBoundary + 0.5f * responseChartWidth * 18 / 26 + numberSize.Width;
-                int boolTriesWrong = 0;
+                int intTriesWrong = 0;
                 // An empty setting counts as 0, so wrong marks or keys show from the first
                 // attempt. Any other text must parse as an integer, or Convert.ToInt32 throws.
                 if (triesBeforeShowWrong != "")
                 {
-                    boolTriesWrong = Convert.ToInt32(triesBeforeShowWrong);
+                    intTriesWrong = Convert.ToInt32(triesBeforeShowWrong);
                 }
-                int boolTriesKey = 0;
+                int intTriesKey = 0;
                 if (triesBeforeShowKey != "")
                 {
-                    boolTriesKey = Convert.ToInt32(triesBeforeShowKey);
+                    intTriesKey = Convert.ToInt32(triesBeforeShowKey);
                 }
                 bool boolPrintCorrectCol = false;
                 // The key column appears only when answers are enabled and the student has used at
                 // least the required number of attempts.
-                if (boolPrintAnswers && nAttempts >= boolTriesKey)
+                if (boolPrintAnswers && nAttempts >= intTriesKey)
                 {
                     boolPrintCorrectCol = true;
                 }
@@ -630,7 +630,7 @@ namespace LorviFen
                 }
                 yPos += lineHeight;
                 bool boolBeforeAllowedTriesForX = false;
-                if (boolTriesWrong <= nAttempts)
+                if (intTriesWrong <= nAttempts)
                 {
                     boolBeforeAllowedTriesForX = true;
                 }

@@ -1479,7 +1479,7 @@ namespace LorviFen
                     xPos = xPosCommonLine + 0.5f * numberSize.Width + letterSize.Width;
                     if (boolPrintStudentResponses)
                     {
-                        string sz = "";
+                        string keyAnswer = "";
                         ListViewItem itemAnsKey = listViewAnalysisTable.Items[0];
                         // Answers are compared by character position against the key row: question
                         // n uses key column n - 1. A mismatch, including a blank answer, is drawn
@@ -1489,13 +1489,13 @@ namespace LorviFen
                         {
                             if (n == 1)
                             {
-                                sz = itemAnsKey.Text;
+                                keyAnswer = itemAnsKey.Text;
                             }
                             else
                             {
-                                sz = itemAnsKey.SubItems[n - 1].Text;
+                                keyAnswer = itemAnsKey.SubItems[n - 1].Text;
                             }
-                            if (sz == stdAnswers[n - 1].ToString())
+                            if (keyAnswer == stdAnswers[n - 1].ToString())
                             {
                                 e.Graphics.DrawString(stdAnswers[n - 1].ToString(), printListFont, Brushes.Black, xPos, yPos);
                             }

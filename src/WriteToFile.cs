@@ -201,14 +201,14 @@ namespace LorviFen
 							{
 								if (lviStudent.Text == strStudentID)
 								{
-									strFirstName = lviStudent.SubItems[1].Text;
-									strLastName = lviStudent.SubItems[2].Text;
+									strLastName = lviStudent.SubItems[1].Text;
+									strFirstName = lviStudent.SubItems[2].Text;
 									break;
 								}
 							}
-							// Written as last name then first name. If the ID is not in the name
+							// Written as first name then last name. If the ID is not in the name
 							// list, this is a single space.
-							string strStudentName = strLastName + " " + strFirstName;
+							string strStudentName = strFirstName + " " + strLastName;
 							line += strStudentName + delimChar;
 						}
 						if (boolPrintAttempts)
@@ -263,8 +263,8 @@ namespace LorviFen
 							string strSection = (string) sectionsInTest[i];
 							// Every section in the test must have a key entry here. A missing one
 							// makes the SortedList indexer throw KeyNotFoundException.
-							double intSectionKeyPoints = (double) sectionKeyList[strSection];
-							double intPointsEarned = 0;
+							double doubSectionKeyPoints = (double) sectionKeyList[strSection];
+							double doubPointsEarned = 0;
 							if (studentSectionScores.ContainsKey(strStudentID))
 							{
 								ArrayList strSectionList = (ArrayList) studentSectionScores[strStudentID];
@@ -277,14 +277,14 @@ namespace LorviFen
 									string[] strSectionPieces = strSectionAndScore.Split('^');
 									if (strSection == strSectionPieces[0])
 									{
-										intPointsEarned = Convert.ToDouble(strSectionPieces[1]);
+										doubPointsEarned = Convert.ToDouble(strSectionPieces[1]);
 										break;
 									}
 								}
 							}
 							// Computed even when section percent is not printed. Its decimals are
 							// cut off in the same way as the total percent.
-							string strSectionPercent = Utilities.ConvertToTwoDecimalPlaces(intPointsEarned, intSectionKeyPoints);
+							string strSectionPercent = Utilities.ConvertToTwoDecimalPlaces(doubPointsEarned, doubSectionKeyPoints);
 							int intPosition2 = strSectionPercent.IndexOf('.');
 							if (intPosition2 >= 0)
 							{
@@ -292,11 +292,11 @@ namespace LorviFen
 							}
 							if (boolPrintSectionScoresMax)
 							{
-								line += (intSectionKeyPoints.ToString() + delimChar);
+								line += (doubSectionKeyPoints.ToString() + delimChar);
 							}
 							if (boolPrintSectionScores)
 							{
-								line += (intPointsEarned.ToString() + delimChar);
+								line += (doubPointsEarned.ToString() + delimChar);
 							}
 							if (boolPrintSectionPercent)
 							{

@@ -858,8 +858,8 @@ namespace LorviFen
                 // file still claims 1.17, and this rebuild is not repeated on the next start.
                 dataRow["ProgramVersion"] = "1.17";
 
-                string errorMessage = "Ready to update the SingleItems Table - Please Wait";
-                MessageBox.Show(errorMessage, "NOTE", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                string noteMessage = "Ready to update the SingleItems Table - Please Wait";
+                MessageBox.Show(noteMessage, "NOTE", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 // 80,000,000 ticks is 8 seconds. The pause follows the notice and holds the UI
                 // thread before the write goes ahead.
                 Thread.Sleep(new TimeSpan(80000000));
@@ -935,8 +935,8 @@ namespace LorviFen
                 iTests.Columns.Append("TestID", ADOX.DataTypeEnum.adInteger, 4);
                 newTests.Indexes.Append(iTests, null);
 
-                errorMessage = "Ready to update the Tests Table - Please Wait";
-                MessageBox.Show(errorMessage, "NOTE", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                noteMessage = "Ready to update the Tests Table - Please Wait";
+                MessageBox.Show(noteMessage, "NOTE", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Thread.Sleep(new TimeSpan(80000000));
 
                 // Also, this is the first time adding new rows to new table, update all rows.
@@ -1042,8 +1042,8 @@ namespace LorviFen
                 iExams.Columns.Append("ExamID", ADOX.DataTypeEnum.adInteger, 4);
                 newExams.Indexes.Append(iExams, null);
 
-                errorMessage = "Ready to update the Exams Table - Please Wait";
-                MessageBox.Show(errorMessage, "NOTE", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                noteMessage = "Ready to update the Exams Table - Please Wait";
+                MessageBox.Show(noteMessage, "NOTE", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Thread.Sleep(new TimeSpan(80000000));
 
                 // Also, this is the first time adding new rows to new table, update all rows.
@@ -1138,8 +1138,8 @@ namespace LorviFen
                 iGroups.Columns.Append("GroupID", ADOX.DataTypeEnum.adInteger, 4);
                 newGroups.Indexes.Append(iGroups, null);
 
-                errorMessage = "Ready to update the Name Groups Table - Please Wait";
-                MessageBox.Show(errorMessage, "NOTE", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                noteMessage = "Ready to update the Name Groups Table - Please Wait";
+                MessageBox.Show(noteMessage, "NOTE", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Thread.Sleep(new TimeSpan(80000000));
 
                 // Also, this is the first time adding new rows to new table, update all rows.
@@ -1301,8 +1301,8 @@ namespace LorviFen
                 iOutputSettings.Columns.Append("OutputSettingsID", ADOX.DataTypeEnum.adInteger, 4);
                 newOutputSettings.Indexes.Append(iOutputSettings, null);
 
-                errorMessage = "Ready to update the Output Settings Table - Please Wait";
-                MessageBox.Show(errorMessage, "NOTE", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                noteMessage = "Ready to update the Output Settings Table - Please Wait";
+                MessageBox.Show(noteMessage, "NOTE", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Thread.Sleep(new TimeSpan(80000000));
 
                 // Also, this is the first time adding new rows to new table, update all rows.
@@ -1529,8 +1529,8 @@ namespace LorviFen
                 iOutputSettings.Columns.Append("OutputSettingsID", ADOX.DataTypeEnum.adInteger, 4);
                 newOutputSettings.Indexes.Append(iOutputSettings, null);
 
-                string errorMessage = "Ready to update the Output Settings Table - Please Wait";
-                MessageBox.Show(errorMessage, "NOTE", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                string noteMessage = "Ready to update the Output Settings Table - Please Wait";
+                MessageBox.Show(noteMessage, "NOTE", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Thread.Sleep(new TimeSpan(80000000));
 
                 // Also, this is the first time adding new rows to new table, update all rows.
@@ -2305,15 +2305,15 @@ namespace LorviFen
                     // was written.
                     string[] pieces = fileName1.Split('_');
 
-                    string monthString = pieces[2];
-                    string dayString = pieces[0];
-                    string yearString = pieces[1];
+                    string yearString = pieces[2];
+                    string monthString = pieces[0];
+                    string dayString = pieces[1];
 
+                    int year = Convert.ToInt32(yearString);
                     int month = Convert.ToInt32(monthString);
                     int day = Convert.ToInt32(dayString);
-                    int year = Convert.ToInt32(yearString);
 
-                    DateTime newDate = new DateTime(month, day, year);
+                    DateTime newDate = new DateTime(year, month, day);
 
                     // An earlier date always wins. The backup number is only compared between
                     // files with the same date, in the branch below.
