@@ -225,7 +225,6 @@ namespace LorviFen
                 // DateTime.ToString this leaves just the date.
                 int index = dateNow.IndexOf(" ");
                 dateNow = dateNow.Substring(0, index);
-                SizeF sfDateNow = e.Graphics.MeasureString(dateNow, printListFont);
                 // The date starts three fifths of the way across the printable width. For example,
                 // with left 75 and right 775 it starts at 75 + 3 × 700 / 5 = 495.
                 float xPosDateNow = leftMargin + (float)(3.0 * (rightMargin - leftMargin) / 5.0);
@@ -237,7 +236,7 @@ namespace LorviFen
                 float xPosPage = rightMargin - sfPage.Width;
                 e.Graphics.DrawString("Page 1", printListFont, Brushes.Black, xPosPage, yPos);
                 xPos = leftMargin;
-                yPos += (int)(3 * lineHeight);
+                yPos += 3 * lineHeight;
 
                 masteryFraction = 0;
                 // Mastery is only applied when the level contains "%". The last character is
@@ -262,7 +261,6 @@ namespace LorviFen
                 string dateNow = now.ToString();
                 int index = dateNow.IndexOf(" ");
                 dateNow = dateNow.Substring(0, index);
-                SizeF sfDateNow = e.Graphics.MeasureString(dateNow, printListFont);
                 float xPosDateNow = leftMargin + (float)(3.0 * (rightMargin - leftMargin) / 5.0);
                 itemSize = e.Graphics.MeasureString(dateNow, printListFont);
                 e.Graphics.DrawString(dateNow, printListFont, Brushes.Black, xPosDateNow, yPos);
@@ -273,7 +271,7 @@ namespace LorviFen
                 string textPage = "Page " + pageNumber.ToString();
                 e.Graphics.DrawString(textPage, printListFont, Brushes.Black, xPosPage, yPos);
                 xPos = leftMargin;
-                yPos += (int)(3 * lineHeight);
+                yPos += 3 * lineHeight;
             }
             //-------------------------------------------------------------------
             //
@@ -350,8 +348,8 @@ namespace LorviFen
                 // widths after the widest ID, then the score block two letter widths after the
                 // widest name.
                 xPosStudentID = (float)(leftMargin + 0.5 * letterSize.Width);
-                xPosStudentName = (float)(xPosStudentID + maxWidth1 + 2 * letterSize.Width);
-                xPosTries = (float)(xPosStudentName + maxWidth2 + 2 * letterSize.Width);
+                xPosStudentName = xPosStudentID + maxWidth1 + 2 * letterSize.Width;
+                xPosTries = xPosStudentName + maxWidth2 + 2 * letterSize.Width;
 
                 xPosAfterTriesLine = xPosTries;
                 // This sample string sizes the Max / Pts / % block to fit three-digit values in
@@ -359,7 +357,7 @@ namespace LorviFen
                 string test = "100   100   100%";
                 scoreSize = e.Graphics.MeasureString(test, printListFont);
 
-                xPosCommonLine = (float)(xPosAfterTriesLine + scoreSize.Width);
+                xPosCommonLine = xPosAfterTriesLine + scoreSize.Width;
                 xPosCommonLineSave = xPosCommonLine;
 
                 // If the "Question >>" label is wider than everything left of the answer columns,
@@ -367,7 +365,7 @@ namespace LorviFen
                 // line up on xPosCommonLine.
                 if (firstAnalysisColumnSize.Width > (xPosCommonLine - leftMargin))
                 {
-                    xPosCommonLine = (float)(firstAnalysisColumnSize.Width + leftMargin);
+                    xPosCommonLine = firstAnalysisColumnSize.Width + leftMargin;
                     xPosAfterTriesLine = xPosCommonLine - scoreSize.Width;
                 }
 
@@ -388,7 +386,7 @@ namespace LorviFen
                 // with half a letter of padding.
                 xPosStart = xPosCommonLine - firstAnalysisColumnSize.Width + (0.5f * letterSize.Width);
 
-                xPos = (float)leftMargin;
+                xPos = leftMargin;
                 e.Graphics.DrawString ( "Analysis Table", fontSubTitle, Brushes.Black, xPos, yPos);
                 SizeF t = e.Graphics.MeasureString("Analysis Table", fontSubTitle);
                 // If the "Analysis Table" caption would run into the row labels, the table drops
@@ -511,7 +509,7 @@ namespace LorviFen
 
                 e.Graphics.FillRectangle(sb, r1);
 
-                int heightGrayOut1 = (int)(14 * lineHeight); 
+                int heightGrayOut1 = 14 * lineHeight; 
                 // Five shaded columns, starting with the first and skipping every other one,
                 // alternate the shading across ten answer columns. Each one is 14 lines tall,
                 // which covers the whole table.
@@ -855,7 +853,7 @@ namespace LorviFen
 
             if (boolFirstResponseVisit)
             {
-                xPos = (float)leftMargin;
+                xPos = leftMargin;
                 // The caption is drawn before the room check. If the check fails, it is drawn
                 // again on the next page.
                 e.Graphics.DrawString("Scores & Responses", fontSubTitle, Brushes.Black, xPos, yPos);
@@ -948,7 +946,7 @@ namespace LorviFen
                     tryToShow += lineHeight;
                 }
 
-                int heightGrayOut = (int)(numberPrinted * lineHeight);
+                int heightGrayOut = numberPrinted * lineHeight;
                 int xPosColumnGrayOut;
                 for (int kk = 0; kk < 5; kk++)
                 {
@@ -1162,7 +1160,6 @@ namespace LorviFen
                 //
                 int numberRows = currentAnswer2 - oldAnswer2 + 6;
                 float[] arrayLinesAll = new float[numberRows];
-                float xPosMiddleLine1 = 0.0f;
                 // This equals leftMargin unless the score block was moved right to make room for
                 // the "Question >>" label. In that case the left border moves by the same amount.
                 float xPosLineBottomOld = leftMargin + xPosCommonLine - xPosCommonLineSave;
@@ -1210,7 +1207,6 @@ namespace LorviFen
                     // "Responses" heading row. The ID and Name columns start one line lower.
                     if (yCurr == yPosTopLine)
                     {
-                        hh = leftMargin;
                         hh = xPosAfterTriesLine;
                         e.Graphics.DrawLine(p, hh, yCurr - 1, xPosRightLine, yCurr - 1);
                         e.Graphics.DrawLine(p, hh, yCurr, xPosRightLine, yCurr);
@@ -1286,7 +1282,7 @@ namespace LorviFen
 
                 // This leaves three lines below the table before checking whether another pass
                 // needs a new page.
-                yPos += (int)(3 * lineHeight);
+                yPos += 3 * lineHeight;
 
                 // If there is not enough room below the last student response print on 
                 // the next page.  If this is the last page, it will exit 

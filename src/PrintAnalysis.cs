@@ -480,7 +480,7 @@ namespace LorviFen
 
 						// Upper label of the band, capped at the total possible score. For
 						// example, start 95 with width 10 gives 104, capped to 100.
-						double printEndScore = (double)(score + barWidthInt - 1);
+						double printEndScore = score + barWidthInt - 1;
 						if (printEndScore > totalPossibleScore)
 						{
 							printEndScore = totalPossibleScore;

@@ -176,7 +176,6 @@ namespace LorviFen
             yPos += lineHeight;
             fontTitle = new Font(printListFont.Name, printListFont.Size * 1.25F, FontStyle.Bold);
             fontSubTitle = new Font(printListFont.Name, printListFont.Size * 1.0F, FontStyle.Bold);
-            SizeF size = e.Graphics.MeasureString("A", printListFont);
             smallFont = new Font("Arial", 8, FontStyle.Regular);
 
             SizeF fakeSize;

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Printing;
-using ADODB;
-using ADOX;
 
 namespace LorviFen
 {

@@ -230,7 +230,6 @@ namespace LorviFen
                 String s = DateTime.Now.ToString();
                 int i = s.IndexOf(" ");
                 s = s.Substring(0, i);
-                SizeF k = e.Graphics.MeasureString(s, printListFont);
                 float farLeft = leftMargin + 3 * (rightMargin - leftMargin) / 5;
                 itemSize = e.Graphics.MeasureString(s, printListFont);
                 e.Graphics.DrawString(s, printListFont, Brushes.Black, farLeft, yPos);
@@ -274,7 +273,6 @@ namespace LorviFen
                 String s = DateTime.Now.ToString();
                 int i = s.IndexOf(" ");
                 s = s.Substring(0, i);
-                SizeF k = e.Graphics.MeasureString(s, printListFont);
                 float farLeft = leftMargin + 3 * (rightMargin - leftMargin) / 5;
                 itemSize = e.Graphics.MeasureString(s, printListFont);
                 e.Graphics.DrawString(s, printListFont, Brushes.Black, farLeft, yPos);

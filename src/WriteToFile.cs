@@ -215,7 +215,7 @@ namespace LorviFen
 						{
 							if (studentTries.ContainsKey(strStudentID))
 							{
-								int intAttemptsThisStudent = (int) studentTries[strStudentID];
+								int intAttemptsThisStudent = studentTries[strStudentID];
 								line += (intAttemptsThisStudent.ToString() + delimChar);
 							}
 							else
@@ -231,7 +231,7 @@ namespace LorviFen
 						{
 							if (studentTestScores.ContainsKey(strStudentID))
 							{
-								line = line + ((double) studentTestScores[strStudentID]).ToString() + delimChar;
+								line = line + studentTestScores[strStudentID].ToString() + delimChar;
 							}
 							else
 							{
@@ -245,7 +245,7 @@ namespace LorviFen
 							{
 								// The decimals are cut off, not rounded. For example, "87.65"
 								// becomes "87" and is written as "87%".
-								strScorePercent = Utilities.ConvertToTwoDecimalPlaces((double) studentTestScores[strStudentID], totalKeyPoints);
+								strScorePercent = Utilities.ConvertToTwoDecimalPlaces(studentTestScores[strStudentID], totalKeyPoints);
 								int intPosition = strScorePercent.IndexOf('.');
 								if (intPosition >= 0)
 								{
@@ -263,11 +263,11 @@ namespace LorviFen
 							string strSection = (string) sectionsInTest[i];
 							// Every section in the test must have a key entry here. A missing one
 							// makes the SortedList indexer throw KeyNotFoundException.
-							double doubSectionKeyPoints = (double) sectionKeyList[strSection];
+							double doubSectionKeyPoints = sectionKeyList[strSection];
 							double doubPointsEarned = 0;
 							if (studentSectionScores.ContainsKey(strStudentID))
 							{
-								ArrayList strSectionList = (ArrayList) studentSectionScores[strStudentID];
+								ArrayList strSectionList = studentSectionScores[strStudentID];
 								for (int j = 0; j < strSectionList.Count; j++)
 								{
 									string strSectionAndScore = (string) strSectionList[j];
@@ -312,7 +312,7 @@ namespace LorviFen
 						string strAnswers = "";
 						if (studentAnswers.ContainsKey(strStudentID))
 						{
-							strAnswers = (string) studentAnswers[strStudentID];
+							strAnswers = studentAnswers[strStudentID];
 						}
 						if (boolPrintStudentResponses)
 						{

@@ -458,7 +458,7 @@ namespace LorviFen
                     string itemString = ((int)item1.Tag).ToString() + "^" + item1.SubItems[1].Text + "^" +
                         item1.SubItems[2].Text + "^" +
                         item1.SubItems[3].Text;
-                    string lineNumStr = (string)item1.Text;
+                    string lineNumStr = item1.Text;
                     int lineNumInterior = Convert.ToInt32(lineNumStr);
                     // The row's displayed number is used as a 1-based column index into answerKey,
                     // so the list numbering must match key positions.
@@ -526,7 +526,7 @@ namespace LorviFen
                             item1.SubItems[2].Text + "^" +
                             item1.SubItems[3].Text;
                     }
-                    string lineNumStr = (string)item1.Text;
+                    string lineNumStr = item1.Text;
                     // Throws if the row number text is not an integer.
                     int lineNumInterior = Convert.ToInt32(lineNumStr);
                     answerKey[testTypeNumCurrent, lineNumInterior - 1] = itemString;
@@ -670,7 +670,7 @@ namespace LorviFen
                     }
 
                     //replace the answerKey member with current info
-                    string lineNumStr = (string)item.Text;
+                    string lineNumStr = item.Text;
                     int lineNumInterior = Convert.ToInt32(lineNumStr);
 
                     string itemString = ((int)item.Tag).ToString() + "^" + item.SubItems[1].Text + "^" +
