@@ -258,7 +258,7 @@ namespace LorviFen
             yPos += (3) * lineHeight;
 
             // The answer columns start directly below the summary row, with a gap of three lines.
-            FillStudentResponseCardColumns(287, e, yPos, myPen);
+            FillStudentResponseCardColumns(leftMargin, e, yPos, myPen);
             
             // The whole card is always drawn on one page, so no further pages are requested.
             e.HasMorePages = false;

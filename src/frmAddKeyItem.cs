@@ -563,7 +563,7 @@ namespace LorviFen
             // Only digits, '.' and backspace are let through, but several dots can still be typed;
             // such text is not taken as a point value.
             if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != '.' &&
-                e.KeyChar != 8)  //8 is the backspace character
+                e.KeyChar != (char)Keys.Back)
             {
                 string mess = "Invalid Character";
                 MessageBox.Show(mess, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Stop);
