@@ -2271,7 +2271,11 @@ namespace LorviFen
 
             // Each path is rebuilt as the folder string plus the file name, because Mono joins
             // them with a '/' after the folder string given.
-            string[] filePaths = Array.ConvertAll(Directory.GetFiles(backupFolder), f => backupFolder + Path.GetFileName(f));
+            string[] filePaths = Directory.GetFiles(backupFolder);
+            for (int k = 0; k < filePaths.Length; k++)
+            {
+                filePaths[k] = backupFolder + Path.GetFileName(filePaths[k]);
+            }
 
             // Ten or more files in the backup folder means one is removed before the new copy is
             // added. Any file in that folder is parsed as a backup, so a file whose name does not
